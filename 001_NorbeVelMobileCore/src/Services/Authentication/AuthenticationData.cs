@@ -1,0 +1,33 @@
+namespace NorbeVel.Mobile.Core.Services.Authentication
+{
+    /// <summary>
+    /// Login payload; the latitude and longitude stay null when no position is known.
+    /// </summary>
+    public class AuthenticationData
+    {
+        public string UserName { get; set; }
+
+        public string Password { get; set; }
+
+        public string NetworkAddress { get; set; }
+
+        public string HostIdentifier { get; set; }
+
+        public string UserRoleName { get; set; }
+
+        public double? Latitude { get; set; }
+
+        public double? Longtitude { get; set; }
+
+        public AuthenticationData(string userName, string password, string networkAddress, string hostIdentifier, string userRoleName, double? latitude, double? longtitude)
+        {
+            UserName = userName;
+            Password = password;
+            NetworkAddress = networkAddress;
+            HostIdentifier = hostIdentifier;
+            UserRoleName = userRoleName;
+            Latitude = latitude;
+            Longtitude = longtitude;
+        }
+    }
+}

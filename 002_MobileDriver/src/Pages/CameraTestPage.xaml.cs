@@ -1,0 +1,25 @@
+using MobileDriver.Services.Media;
+using MobileDriver.Services.Media.Models;
+using Plugin.Media.Abstractions;
+using MobileDriver.Pages.Base;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+
+namespace MobileDriver.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class CameraTestPage : BaseContentPage
+    {
+        /// <summary>
+        /// Shows the given image as-is; a null source leaves the page's image empty.
+        /// </summary>
+        public CameraTestPage(ImageSource source)
+        {
+            InitializeComponent();
+            im1.Source =source;
+        }
+    }
+
+
+}
