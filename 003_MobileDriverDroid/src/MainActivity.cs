@@ -13,7 +13,6 @@ using NorbeVel.Mobile.Core;
 using NorbeVel.Mobile.Core.Infrastructure.Notifications;
 using NorbeVel.Mobile.Droid.Infrastructure;
 using NorbeVel.Mobile.Droid.Infrastructure.UserDialogs;
-using NorbeVel.Mobile.Droid.Services;
 using Microsoft.AppCenter;
 using MobileDriver.Pages;
 using Xamarin.Forms;
@@ -182,6 +181,8 @@ namespace MobileDriver.Droid
             DependencyService.Register<NorbeVel.Mobile.Core.Services.Contracts.INetworkInfoService, DroidNetworkInfoService>();
             DependencyService.Register<NorbeVel.Mobile.Core.Services.Contracts.ILocationManager, Services.DroidLocationManager>();
             DependencyService.Register<ILoadingService, DroidLoadingService>();
+            DependencyService.Register<MobileDriver.Services.INotifyService, Services.DroidNotifyService>();
+            DependencyService.Register<NorbeVel.Mobile.Core.Services.Contracts.IImageResizer, Services.DroidImageResizer>();
 
             // Registered separately from the device services; the permission checker is used by
             // geolocation code.
@@ -210,7 +211,7 @@ namespace MobileDriver.Droid
         [Export("ConfigureForTesting")]
         public string ConfigureForTesting(string arg)
         {
-            NorbeVelApp.Environment.SetMode(AppMode.Testing);
+            NorbeVelApp.Environment.SetMode(AppMode.SANDBOX);
             // Blocks until App Center is switched, so the mode change is complete when the call
             // returns.
             AppCenter.SetEnabledAsync(false).GetAwaiter().GetResult();
@@ -220,7 +221,7 @@ namespace MobileDriver.Droid
         [Export("ConfigureForProduction")]
         public string ConfigureForProduction(string arg)
         {
-            NorbeVelApp.Environment.SetMode(AppMode.Production);
+            NorbeVelApp.Environment.SetMode(AppMode.PROD);
             AppCenter.SetEnabledAsync(true).GetAwaiter().GetResult();
             return string.Empty;
         }

@@ -4,6 +4,7 @@ using NorbeVel.Mobile.Core.Services.Contracts;
 using NorbeVel.Mobile.Core.Services.Geolocation;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using PositionChangedEventArgs = NorbeVel.Mobile.Core.Services.Geolocation.PositionChangedEventArgs;
 
 namespace NorbeVel.Mobile.Core.Services
 {

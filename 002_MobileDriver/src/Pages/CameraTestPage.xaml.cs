@@ -1,5 +1,3 @@
-using MobileDriver.Services.Media;
-using MobileDriver.Services.Media.Models;
 using Plugin.Media.Abstractions;
 using MobileDriver.Pages.Base;
 using Xamarin.Forms;

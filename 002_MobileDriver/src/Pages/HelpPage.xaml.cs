@@ -3,8 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using NorbeVel.Mobile.Core.Resources;
 using System;
-using MobileDriver.Views;
-using MobileDriver.ViewModel;
 using Microsoft.AppCenter.Analytics;
 
 namespace MobileDriver.Pages

@@ -1,7 +1,4 @@
-using NorbeVel.Mobile.Core.Core;
-using MobileDriver.Internal.Resources;
 using MobileDriver.ViewModels;
-using NorbeVel.Mobile.Core.Utils;
 using NorbeVel.Mobile.Core.ViewModels;
 using Xamarin.Forms;
 using static LanguageExt.Prelude;

@@ -1,11 +1,9 @@
 using Xamarin.Forms;
 using System;
 using MobileDriver.Infrastructure;
-using MobileDriver.Services.Api;
 using System.Net.Http;
 using MobileDriver.Infrastructure.Helpers;
 using Newtonsoft.Json;
-using MobileDriver.Infrastructure.RequestModels;
 using MobileDriver.Pages.Base;
 using NorbeVel.Mobile.Core;
 using NorbeVel.Mobile.Core.Resources;

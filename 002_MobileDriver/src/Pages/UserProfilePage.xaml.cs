@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using NorbeVel.Mobile.Core.Infrastructure.Controls;
 using MobileDriver.Pages.Base;
+using MobileDriver.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -8,13 +10,21 @@ namespace MobileDriver.Pages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class UserProfilePage : BaseContentPage
     {
+        public UserProfilePage()
+        {
+            InitializeComponent();
+            EnabledMenuSwipe = false;
+            // The code-built layout below binds every field, list and command to this view model.
+            BindingContext = new UserProfileViewModel();
+        }
+
         /// <summary>
         /// The grid has 22 rows, and every AddToGrid row index must stay within 0–21. Row 20 is
         /// fixed at 250 units for the profile image; the others share space equally.
         /// </summary>
         private void InitializeComponent()
         {
-            SetBinding(TitleProperty, "Language[10]");
+            this.SetBinding(TitleProperty, "Language[10]");
 
             var grid = new Grid { Margin = new Thickness(25, 5, 25, 15) };
             for (int row = 0; row < 22; row++)
@@ -179,7 +189,7 @@ namespace MobileDriver.Pages
             // A widthFactor below 1, such as 0.95, leaves room beside the picker for the required
             // star.
             RelativeLayout.SetWidthConstraint(picker, Constraint.RelativeToParent(parent => parent.Width * widthFactor));
-            layout.Children.Add(picker);
+            ((ICollection<View>)layout.Children).Add(picker);
 
             // InputTransparent lets taps on the caret fall through to the picker beneath it.
             var caret = new Image
@@ -192,7 +202,7 @@ namespace MobileDriver.Pages
             // right edge. For example, width 200 with offset -30 puts it at x = 170.
             RelativeLayout.SetXConstraint(caret, Constraint.RelativeToParent(parent => parent.Width + caretOffset));
             RelativeLayout.SetYConstraint(caret, Constraint.Constant(22));
-            layout.Children.Add(caret);
+            ((ICollection<View>)layout.Children).Add(caret);
 
             return layout;
         }

@@ -1,5 +1,4 @@
 using NorbeVel.Mobile.Core;
-using NorbeVel.Mobile.Core.Extensions;
 using NorbeVel.Mobile.Core.Infrastructure.Extensions;
 using NorbeVel.Mobile.Core.Infrastructure.Navigation;
 using NorbeVel.Mobile.Core.Infrastructure.Notifications;
@@ -21,7 +20,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using NorbeVel.Mobile.Core.Services.Geolocation;
-using NorbeVel.Mobile.Core.Services.LoadingService;
 using Microsoft.AppCenter.Analytics;
 
 namespace MobileDriver.ViewModels
@@ -345,19 +343,19 @@ namespace MobileDriver.ViewModels
 
             switch (action)
             {
-                case OrderDetailsEnum.ViewServices:
+                case var _ when action == OrderDetailsEnum.ViewServices:
                     await NorbeVelApp.Navigation.PushAsync(new ViewServiceItemsPage(_id));
                     break;
                 
-                case OrderDetailsEnum.ReturnedToStore:
+                case var _ when action == OrderDetailsEnum.ReturnedToStore:
                     await NorbeVelApp.Navigation.PushAsync(new SignaturePage(_id, action));
                     break;
 
-                case OrderDetailsEnum.ReturnedToWarehouse:
+                case var _ when action == OrderDetailsEnum.ReturnedToWarehouse:
                     await NorbeVelApp.Navigation.PushAsync(new SignaturePage(_id, action));
                     break;
                 
-                case OrderDetailsEnum.ReturnCollected:
+                case var _ when action == OrderDetailsEnum.ReturnCollected:
                     // The list is rebuilt even when the update fails, so the option stays listed
                     // for another try.
                     using (NorbeVelApp.LoadingService.GetLoadingHandle())
@@ -373,7 +371,7 @@ namespace MobileDriver.ViewModels
                     }
                     break;
 
-                case OrderDetailsEnum.MarkOutForDelivery:
+                case var _ when action == OrderDetailsEnum.MarkOutForDelivery:
                     // Checks the view model's flag, not Order.IsOutForDelivery. After a successful
                     // update the two only agree if the base class links them.
                     if (IsOutForDelivery)
@@ -398,7 +396,7 @@ namespace MobileDriver.ViewModels
                     }
                     break;
 
-                case OrderDetailsEnum.SendArrivalCall:
+                case var _ when action == OrderDetailsEnum.SendArrivalCall:
                     if (!IsOutForDelivery)
                     {
                         NotifyOutForDeliveryNotSelected();
@@ -428,7 +426,7 @@ namespace MobileDriver.ViewModels
                     }
                     break;
 
-                case OrderDetailsEnum.SkipArrivalCall:
+                case var _ when action == OrderDetailsEnum.SkipArrivalCall:
                     if(!IsOutForDelivery)
                     {
                         NotifyOutForDeliveryNotSelected();
@@ -458,7 +456,7 @@ namespace MobileDriver.ViewModels
                     }
                     break;
 
-                case OrderDetailsEnum.EnterSignature:
+                case var _ when action == OrderDetailsEnum.EnterSignature:
                     if (!IsOutForDelivery)
                     {
                         NotifyOutForDeliveryNotSelected();
@@ -484,7 +482,7 @@ namespace MobileDriver.ViewModels
                     }
                     break;
 
-                case OrderDetailsEnum.DeliveryArrived:
+                case var _ when action == OrderDetailsEnum.DeliveryArrived:
                     if(!IsOutForDelivery)
                     {
                         NorbeVelApp.Toasts.ShowToastAsync(
@@ -520,34 +518,34 @@ namespace MobileDriver.ViewModels
                     }
                     break;
 
-                case OrderDetailsEnum.FailOrder:
+                case var _ when action == OrderDetailsEnum.FailOrder:
                     await NorbeVelApp.Navigation.PushAsync(new FailDeliveryPage(_id));
                     break;
                 
-                case OrderDetailsEnum.ViewPackages:
+                case var _ when action == OrderDetailsEnum.ViewPackages:
                     await NorbeVelApp.Navigation.PushAsync(new ViewPackagesPage(_id));
                     break;
 
-                case OrderDetailsEnum.ViewNotes:
+                case var _ when action == OrderDetailsEnum.ViewNotes:
                     await NorbeVelApp.Navigation.PushAsync(new ViewNotesPage(_id));
                     break;
 
-                case OrderDetailsEnum.ViewCalls:
+                case var _ when action == OrderDetailsEnum.ViewCalls:
                     await NorbeVelApp.Navigation.PushAsync(new ViewCallsPage(_id));
                     break;
 
-                case OrderDetailsEnum.ViewAttachments:
+                case var _ when action == OrderDetailsEnum.ViewAttachments:
                     await NorbeVelApp.Navigation.PushAsync(new ViewAttachmentsPage(_id));
                     break;
 
-                case OrderDetailsEnum.SubmitProof:
+                case var _ when action == OrderDetailsEnum.SubmitProof:
                     // Returns to the root page before pushing, so the detail page is not left
                     // underneath the new page.
                     await NorbeVelApp.Navigation.PopToRootAsync();
                     await NorbeVelApp.Navigation.PushAsync(new SubmitProofPage(_id, ""));
                     break;
 
-                case OrderDetailsEnum.CustomerSurvey:
+                case var _ when action == OrderDetailsEnum.CustomerSurvey:
                     await NorbeVelApp.Navigation.PopToRootAsync();
                     await NorbeVelApp.Navigation.PushAsync(new SurveyPage(string.Empty, Order));
                     break;

@@ -1,5 +1,4 @@
 using NorbeVel.Mobile.Core;
-using NorbeVel.Mobile.Core.Extensions;
 using NorbeVel.Mobile.Core.Infrastructure.Extensions;
 using NorbeVel.Mobile.Core.Infrastructure.Navigation;
 using NorbeVel.Mobile.Core.Infrastructure.Notifications;

@@ -8,7 +8,6 @@ using NorbeVel.Mobile.Core;
 using NorbeVel.Mobile.Core.Infrastructure.Helpers;
 using NorbeVel.Mobile.Core.Pages;
 using NorbeVel.Mobile.Core.Services.Geolocation.Scenarios;
-using NorbeVel.Mobile.Core.Services.Storage;
 using NorbeVel.Mobile.Core.Resources;
 using NorbeVel.Mobile.Core.Services.Contracts;
 using NorbeVel.Mobile.Core.Services.Geolocation;

@@ -4,7 +4,6 @@ using NorbeVel.Mobile.Core.Infrastructure.Helpers;
 using NorbeVel.Mobile.Core.Infrastructure.Notifications;
 using NorbeVel.Mobile.Core.Services;
 using NorbeVel.Mobile.Core.Services.Contracts;
-using NorbeVel.Mobile.Core.Services.Exceptions;
 using MobileDriver.Infrastructure.Helpers;
 using MobileDriver.ViewModels.Base;
 using System;

@@ -11,7 +11,7 @@ using MobileDriver.Models.Order;
 using MobileDriver.Models.ServerResponse;
 using MobileDriver.Models.Survey;
 using MobileDriver.Pages;
-using MobileDriver.Services.HttpProvider;
+using MobileDriver.Services;
 using MobileDriver.ViewModels.Base;
 using Xamarin.Forms;
 

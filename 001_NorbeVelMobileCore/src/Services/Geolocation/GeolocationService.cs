@@ -253,9 +253,7 @@ namespace NorbeVel.Mobile.Core.Services.Geolocation
                         return;
                     }
 
-                    // Unreachable as written: while stationary, any distance under 2000 m is taken
-                    // by the branch above, and the remaining cases also fall through to the final
-                    // update.
+                    // big movement while stationary => switch back to tracking while moving
                     if (distance > 2000 && _currentLocationType == LocationType.Stationary)
                     {
                         _distanceTrackingCounter = 0;

@@ -345,3 +345,88 @@ namespace NorbeVel.Mobile.Core.Services.Http
         }
     }
 }
+
+namespace NorbeVel.Mobile.Core.Services.Http
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Net.Http;
+    using System.Net.Http.Headers;
+    using System.Text;
+    using System.Threading.Tasks;
+    using Newtonsoft.Json;
+
+    /// <summary>
+    /// The Mobile API client: each call posts its body as JSON to a path under the HttpClient's
+    /// base address and reads the JSON answer; any status other than success throws
+    /// MobileApiRestClientException carrying the body. Derived clients adjust the serializer
+    /// settings, requests and responses through the four hooks.
+    /// </summary>
+    public abstract class ApiClient
+    {
+        private readonly HttpClient _httpClient;
+        private readonly Lazy<JsonSerializerSettings> _settings;
+
+        protected ApiClient(HttpClient httpClient)
+        {
+            _httpClient = httpClient;
+            _settings = new Lazy<JsonSerializerSettings>(() =>
+            {
+                var settings = new JsonSerializerSettings();
+                UpdateJsonSerializerSettings(settings);
+                return settings;
+            });
+        }
+
+        protected abstract void UpdateJsonSerializerSettings(JsonSerializerSettings settings);
+
+        protected abstract void PrepareRequest(HttpClient client, HttpRequestMessage request, string url);
+
+        protected abstract void PrepareRequest(HttpClient client, HttpRequestMessage request, StringBuilder urlBuilder);
+
+        protected abstract void ProcessResponse(HttpClient client, HttpResponseMessage response);
+
+        public Task<GetapiAuthorizationDto> AuthorizationAsync(LoginData body) =>
+            PostAsync<GetapiAuthorizationDto>("api/Authorization", body);
+
+        public Task<DefaultResponse> UpdatePasswordAsync(PasswordData body) =>
+            PostAsync<DefaultResponse>("api/UpdatePassword", body);
+
+        private async Task<T> PostAsync<T>(string path, object body)
+        {
+            var urlBuilder = new StringBuilder(new Uri(_httpClient.BaseAddress, path).ToString());
+
+            using (var request = new HttpRequestMessage(HttpMethod.Post, (Uri)null))
+            {
+                request.Content = new StringContent(JsonConvert.SerializeObject(body, _settings.Value), Encoding.UTF8, "application/json");
+                request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+
+                PrepareRequest(_httpClient, request, urlBuilder);
+                var url = urlBuilder.ToString();
+                request.RequestUri = new Uri(url, UriKind.RelativeOrAbsolute);
+                PrepareRequest(_httpClient, request, url);
+
+                using (var response = await _httpClient.SendAsync(request).ConfigureAwait(false))
+                {
+                    ProcessResponse(_httpClient, response);
+                    var responseText = response.Content == null
+                        ? string.Empty
+                        : await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        var headers = response.Headers
+                            .Concat(response.Content?.Headers ?? Enumerable.Empty<KeyValuePair<string, IEnumerable<string>>>())
+                            .ToDictionary(h => h.Key, h => h.Value);
+                        throw new MobileApiRestClientException(
+                            "The HTTP status code of the response was not expected (" + (int)response.StatusCode + ").",
+                            (int)response.StatusCode, responseText, headers, null);
+                    }
+
+                    return JsonConvert.DeserializeObject<T>(responseText, _settings.Value);
+                }
+            }
+        }
+    }
+}

@@ -6,7 +6,6 @@ using NorbeVel.Mobile.Core;
 using NorbeVel.Mobile.Core.Pages;
 using NorbeVel.Mobile.Core.Services;
 using MobileDriver.ViewModels;
-using NorbeVel.Mobile.Core.Attributes;
 
 namespace MobileDriver.Infrastructure.Helpers
 {

@@ -2,7 +2,6 @@ using LanguageExt;
 using NorbeVel.Mobile.Core.Infrastructure.Extensions;
 using NorbeVel.Mobile.Core.Infrastructure.Helpers;
 using NorbeVel.Mobile.Core.Infrastructure.Logging;
-using NorbeVel.Mobile.Core.NorbeVelApp;
 using NorbeVel.Mobile.Core.Services.Json;
 using NorbeVel.Mobile.Core.Services.Contracts;
 using MobileDriver.Infrastructure.Helpers;
@@ -817,9 +816,9 @@ namespace MobileDriver.Services.Http
 				// The base address is chosen per request, so switching the environment takes
 				// effect on the next call. requestUri must be relative and must not start with a
 				// slash.
-				var serviceEndpoint = NorbeVel.Mobile.Core.NorbeVelApp.Environment.IsDevelopment()
+				var serviceEndpoint = HttpProvider.ApiUrl ?? (NorbeVel.Mobile.Core.NorbeVelApp.Environment.IsDevelopment()
 				? "https://staging.driverapi.example/stg/webservices/MobileAPI/"
-				: "https://mobile.driverapi.example/v1/webservices/MobileAPI/";
+				: "https://mobile.driverapi.example/v1/webservices/MobileAPI/");
 				var request = new HttpRequestMessage(HttpMethod.Get, serviceEndpoint + requestUri);
 
 				// The session token header is added only while logged in, so login and any calls
@@ -858,9 +857,9 @@ namespace MobileDriver.Services.Http
 		{
 			try
 			{
-				var serviceEndpoint = NorbeVel.Mobile.Core.NorbeVelApp.Environment.IsDevelopment()
+				var serviceEndpoint = HttpProvider.ApiUrl ?? (NorbeVel.Mobile.Core.NorbeVelApp.Environment.IsDevelopment()
 					? "https://staging.driverapi.example/stg/webservices/MobileAPI/"
-					: "https://mobile.driverapi.example/v1/webservices/MobileAPI/";
+					: "https://mobile.driverapi.example/v1/webservices/MobileAPI/");
 
 				var request = new HttpRequestMessage(HttpMethod.Post, serviceEndpoint + requestUri);
 				request.Content = content;

@@ -1,4 +1,3 @@
-using NorbeVel.Mobile.Core.Features;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

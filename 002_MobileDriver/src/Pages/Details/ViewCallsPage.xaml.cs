@@ -1,0 +1,21 @@
+using MobileDriver.Pages.Base;
+using MobileDriver.ViewModels.Details;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace MobileDriver.Pages.Details
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ViewCallsPage : BaseContentPage
+    {
+        public ViewCallsPage(int id)
+        {
+            InitializeComponent();
+            EnabledMenuSwipe = false;
+            // id selects the order whose calls are listed.
+            BindingContext = new ViewCallsViewModel(id);
+            // Zero padding lets rows span the full width.
+            Padding = new Thickness(0, 0, 0, 0);
+        }
+    }
+}

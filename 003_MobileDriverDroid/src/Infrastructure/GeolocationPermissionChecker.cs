@@ -1,0 +1,28 @@
+using Android;
+using Android.Content.PM;
+using Android.OS;
+using Android.Support.V4.Content;
+using NorbeVel.Mobile.Core.Services.Geolocation;
+
+namespace NorbeVel.Mobile.Droid.Infrastructure
+{
+    /// <summary>
+    /// Denied without fine location; from Android 10 on, fine location without background location
+    /// needs elevation.
+    /// </summary>
+    public class GeolocationPermissionChecker : IGeolocationPermissionChecker
+    {
+        public PermissionCheckResult Check()
+        {
+            var context = Android.App.Application.Context;
+            if(ContextCompat.CheckSelfPermission(context, Manifest.Permission.AccessFineLocation) != Permission.Granted)
+                return PermissionCheckResult.Denied;
+
+            if((int) Build.VERSION.SdkInt >= 29
+               && ContextCompat.CheckSelfPermission(context, Manifest.Permission.AccessBackgroundLocation) != Permission.Granted)
+                return PermissionCheckResult.NeedsElevation;
+
+            return PermissionCheckResult.Granted;
+        }
+    }
+}
