@@ -200,6 +200,8 @@ namespace Android.App
             return service;
         }
 
+        internal static void StopAll() => Running.Clear();
+
         internal void Start(Intent intent) => OnStartCommand(intent, 0, ++_lastStartId);
 
         /// <summary>A stopped service is destroyed, and its foreground notification goes with it.</summary>

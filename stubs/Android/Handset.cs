@@ -42,13 +42,15 @@ namespace Android
         /// <summary>The GPS fix, or null while location is turned off.</summary>
         public static (double Latitude, double Longitude)? Gps { get; set; } = ParseGps(Environment.GetEnvironmentVariable("PHONE_GPS"));
 
+        /// <summary>"lat,lon" as the phone's GPS takes it; null when it is not that.</summary>
         public static (double, double)? ParseGps(string latLon)
         {
             var parts = latLon?.Split(',');
-            if (parts == null || parts.Length != 2)
-                return null;
-            return (double.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture),
-                    double.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture));
+            var culture = System.Globalization.CultureInfo.InvariantCulture;
+            return parts?.Length == 2 && double.TryParse(parts[0], System.Globalization.NumberStyles.Float, culture, out var lat)
+                                      && double.TryParse(parts[1], System.Globalization.NumberStyles.Float, culture, out var lon)
+                ? (lat, lon)
+                : ((double, double)?) null;
         }
 
         /// <summary>The activity on top, which receives the intents of tapped notifications.</summary>
@@ -61,6 +63,16 @@ namespace Android
         {
             var granted = File.Exists(DataFile("permissions.txt")) ? File.ReadAllLines(DataFile("permissions.txt")) : new string[0];
             File.WriteAllLines(DataFile("permissions.txt"), granted.Union(permissions));
+        }
+
+        /// <summary>The phone restarts: its screen and the app's running services are gone, its data stays.</summary>
+        public static void Restart()
+        {
+            Toasts.Clear();
+            Dialogs.Clear();
+            Notifications.Clear();
+            Opened.Clear();
+            App.Service.StopAll();
         }
 
         /// <summary>Answers the dialog on top: the user's yes or no.</summary>
