@@ -60,6 +60,34 @@ namespace Xamarin.Forms.Platform.Android
         {
             Application.SetCurrentApplication(application);
             _application = application;
+            application.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Application.MainPage))
+                    ShowNavigation(application.MainPage as NavigationPage);
+            };
+            ShowNavigation(application.MainPage as NavigationPage);
+        }
+
+        // As the navigation renderer's fragment transactions do, a push or pop shown on the screen
+        // ends on a later turn of the main thread, not within the call that asked for it.
+        static void ShowNavigation(NavigationPage page)
+        {
+            if (page == null)
+                return;
+            var controller = (INavigationPageController)page;
+            controller.PushRequested -= OnNavigationRequested;
+            controller.PushRequested += OnNavigationRequested;
+            controller.PopRequested -= OnNavigationRequested;
+            controller.PopRequested += OnNavigationRequested;
+            controller.PopToRootRequested -= OnNavigationRequested;
+            controller.PopToRootRequested += OnNavigationRequested;
+        }
+
+        static void OnNavigationRequested(object sender, NavigationRequestedEventArgs args)
+        {
+            var shown = new TaskCompletionSource<bool>();
+            Looper.MainLooper.Post(() => shown.SetResult(true));
+            args.Task = shown.Task;
         }
 
         protected override void OnStart()

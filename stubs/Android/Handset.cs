@@ -65,7 +65,7 @@ namespace Android
             File.WriteAllLines(DataFile("permissions.txt"), granted.Union(permissions));
         }
 
-        /// <summary>The phone restarts: its screen and the app's running services are gone, its data stays.</summary>
+        /// <summary>The phone restarts: its screen, the app's running services and timers are gone, its data stays.</summary>
         public static void Restart()
         {
             Toasts.Clear();
@@ -73,6 +73,7 @@ namespace Android
             Notifications.Clear();
             Opened.Clear();
             App.Service.StopAll();
+            OS.Looper.MainLooper.RemoveAllDelayed();
         }
 
         /// <summary>Answers the dialog on top: the user's yes or no.</summary>

@@ -64,6 +64,15 @@ namespace Phone
         /// <summary>Carries out one of the user's commands and gives the screen once it has settled.</summary>
         public static async Task<IList<string>> RunAsync(string command)
         {
+            // "wait SECONDS": the phone's clock moves on, and the timers due meanwhile run in turn.
+            var words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 2 && words[0] == "wait" && int.TryParse(words[1], out var seconds))
+            {
+                var until = UiThread.UptimeMillis + seconds * 1000L;
+                while (UiThread.Advance(until))
+                    await SettleAsync();
+                return await SettleAsync();
+            }
             UiThread.Post(async () =>
             {
                 if (!PhoneCommand(command.Trim()) && !await Screen.ExecuteAsync(CurrentPage(), command))
@@ -110,9 +119,28 @@ namespace Phone
 
         static Page CurrentPage() => Application.Current == null ? null : Screen.CurrentPage(Application.Current);
 
+        static Page _shown, _shownRoot;
+
         static List<string> Capture()
         {
-            var lines = Screen.Render(CurrentPage()).ToList();
+            // As Android's page renderers do, the page leaving the screen disappears and the one
+            // coming onto it appears; so does the main page (a NavigationPage with its bar), as
+            // the activity shows it.
+            var root = Application.Current?.MainPage;
+            if (root != _shownRoot)
+            {
+                _shownRoot?.SendDisappearing();
+                _shownRoot = root;
+                root?.SendAppearing();
+            }
+            var page = CurrentPage();
+            if (page != _shown)
+            {
+                _shown?.SendDisappearing();
+                _shown = page;
+                page?.SendAppearing();
+            }
+            var lines = Screen.Render(page).ToList();
             foreach (var toast in Handset.Toasts)
             {
                 var caption = toast.Split('\n');

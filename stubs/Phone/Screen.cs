@@ -253,6 +253,13 @@ namespace Phone
 
         private static string State(VisualElement view) => view.IsEnabled ? "" : " (disabled)";
 
+        // The colour behind a label, its own or that of the ContentView holding it; none when clear.
+        private static string Tint(Label label)
+        {
+            var c = label.BackgroundColor.A > 0 || !(label.Parent is ContentView box) ? label.BackgroundColor : box.BackgroundColor;
+            return c.A > 0 ? $" [#{(int)Math.Round(c.R * 255):x2}{(int)Math.Round(c.G * 255):x2}{(int)Math.Round(c.B * 255):x2}]" : "";
+        }
+
         private static void Walk(Element element, int indent, List<Line> lines)
         {
             if (element == null || element is VisualElement visual && !visual.IsVisible)
@@ -270,7 +277,8 @@ namespace Phone
                     Add(lines, indent, $"{Caption(input is Editor ? "Editor" : "Entry", input.Placeholder)}: {value}".TrimEnd() + State(input), input);
                     break;
                 case Button button:
-                    Add(lines, indent, Caption("Button", button.Text) + State(button), button);
+                    var chosen = button.GetType().GetProperty("IsSelected")?.GetValue(button) is true ? " (selected)" : "";
+                    Add(lines, indent, Caption("Button", button.Text) + chosen + State(button), button);
                     break;
                 case ImageButton imageButton:
                     Add(lines, indent, Caption("ImageButton", Source(imageButton.Source)) + State(imageButton), imageButton);
@@ -326,7 +334,7 @@ namespace Phone
                     }
                     if (!string.IsNullOrEmpty(text))
                     {
-                        Add(lines, indent, $"Label \"{text}\"" + State(label), IsTappable(label) ? label : null);
+                        Add(lines, indent, $"Label \"{text}\"" + Tint(label) + State(label), IsTappable(label) ? label : null);
                     }
                     break;
                 case Image image when image.Source != null:

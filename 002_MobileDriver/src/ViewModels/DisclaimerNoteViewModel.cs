@@ -62,9 +62,9 @@ namespace MobileDriver.ViewModels
                     // The position is read directly, with no null check on the result, before the
                     // coordinates are used.
                     var position = await _geolocationService.GetPositionAsync(false).UnwrapOrDefaultAsync();
-                    // The total in the note is the picker's last value, not TotalPackages. For 3
-                    // packages the range is 0..12, so the note reads "of 12".
-                    var note = CreateNote(PackagesRange[DeliveredPackagesIndex], PackagesRange.Length - 1, Note);
+                    // The total in the note is the order's TotalPackages: 1 of 3 packages delivered
+                    // reads "Customer received 1 of 3 packages."
+                    var note = CreateNote(PackagesRange[DeliveredPackagesIndex], _orderData.TotalPackages, Note);
                     var response = await _restClient.UpdateOrderStatus(_orderData.OrderId, OrderStatusEnum.CustomerNote,
                         position.Latitude, position.Longitude, note);
 

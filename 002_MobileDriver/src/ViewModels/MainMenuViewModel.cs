@@ -189,10 +189,10 @@ namespace MobileDriver.ViewModels
         {
             get
             {
-                // The sum acts as a cheap change signal: when any count changes, the label texts
-                // are rebuilt so the numbers in Language stay current. Different counts with the
-                // same sum are not detected.
-                int checkUpdateCount = _ordersInfo.Complete + _ordersInfo.Total + _ordersInfo.Late + _ordersInfo.NotLoaded + _ordersInfo.FailedOrder + _ordersInfo.Incomplete + _ordersInfo.Loaded;
+                // The counts weighted by place act as a cheap change signal: when any count changes,
+                // also when orders only move from one count to another, the label texts are rebuilt
+                // so the numbers in Language stay current.
+                int checkUpdateCount = (((((_ordersInfo.Complete * 31 + _ordersInfo.Total) * 31 + _ordersInfo.Late) * 31 + _ordersInfo.NotLoaded) * 31 + _ordersInfo.FailedOrder) * 31 + _ordersInfo.Incomplete) * 31 + _ordersInfo.Loaded;
                 if (_lastUpdatedCount != checkUpdateCount)
                 {
                     _lastUpdatedCount = checkUpdateCount;
@@ -327,6 +327,9 @@ namespace MobileDriver.ViewModels
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     NorbeVelApp.Toasts.ShowToastAsync(NorbeVelAppsResources.AllOrdersAreMarkedAsOutMessage, NotificationType.Success, toastDurationDelay: 3);
+                    // The counts, this button and the alerts' orders follow the server's new state.
+                    await UpdateDataAsync();
+                    await FetchOrdersAsync();
                 }
                 else
                 {

@@ -248,7 +248,6 @@ namespace MobileDriver.ViewModels
                 await ProcessServerResponseAsync(response.StatusCode, async () =>
                 {
                     Settings.Instance.ShouldUpdateProfile = false;
-                    Settings.Instance.MobileUseAppNotification = profile.UseMobileAppNotification;
                     // The pages read the language from the app's properties.
                     Application.Current.Properties["Language"] = profile.Language;
                     await Application.Current.SavePropertiesAsync();

@@ -1,33 +1,62 @@
 using System;
-using System.Timers;
+using Android.OS;
 using NorbeVel.Mobile.Core.Services.Contracts;
 using Xamarin.Forms;
 
 namespace NorbeVel.Mobile.Droid.Infrastructure
 {
     /// <summary>
-    /// IAdvancedTimer over System.Timers.Timer; Elapsed runs on a pool thread, not the UI thread.
+    /// IAdvancedTimer over a Handler on the main looper; Elapsed runs on the UI thread.
     /// </summary>
     public class AdvancedTimerImplementation : IAdvancedTimer
     {
-        private Timer _timer;
+        private readonly Handler _handler = new Handler(Looper.MainLooper);
+        private Action _tick;
+        private int _interval;
+        private EventHandler _elapsed;
+        private bool _autoReset;
 
         /// <summary>
         /// Registers the timer so DependencyService.Get&lt;IAdvancedTimer&gt;() finds it.
         /// </summary>
         public static void Init() => DependencyService.Register<IAdvancedTimer, AdvancedTimerImplementation>();
 
-        public bool IsTimerEnabled => _timer != null && _timer.Enabled;
+        public bool IsTimerEnabled => _tick != null;
 
         public void InitTimer(int interval, EventHandler elapsed, bool autoReset)
         {
-            _timer?.Dispose();
-            _timer = new Timer(interval) { AutoReset = autoReset };
-            _timer.Elapsed += (sender, e) => elapsed(sender, e);
+            StopTimer();
+            _interval = interval;
+            _elapsed = elapsed;
+            _autoReset = autoReset;
         }
 
-        public void StartTimer() => _timer?.Start();
+        public void StartTimer()
+        {
+            StopTimer();
+            Action tick = null;
+            tick = () =>
+            {
+                System.Console.Error.WriteLine($"DBG tick {_tick == tick} {_interval} {System.DateTime.Now:T}");
+                // A tick already handed to the looper when the timer stopped is dropped.
+                if (_tick != tick)
+                    return;
+                if (_autoReset)
+                    _handler.PostDelayed(tick, _interval);
+                else
+                    _tick = null;
+                _elapsed(this, EventArgs.Empty);
+            };
+            _tick = tick;
+            System.Console.Error.WriteLine($"DBG start {_interval} {System.Environment.CurrentManagedThreadId} {System.DateTime.Now:T}");
+            _handler.PostDelayed(tick, _interval);
+        }
 
-        public void StopTimer() => _timer?.Stop();
+        public void StopTimer()
+        {
+            if (_tick != null)
+                _handler.RemoveCallbacks(_tick);
+            _tick = null;
+        }
     }
 }

@@ -1,11 +1,10 @@
-using System;
 using NorbeVel.Mobile.Core.Services.Contracts;
 using SkiaSharp;
 
 namespace MobileDriver.Droid.Services
 {
     /// <summary>
-    /// Scales a photo to fit within width by height, keeping its proportions, as JPEG.
+    /// Scales a photo to width by height, as JPEG.
     /// </summary>
     public class DroidImageResizer : IImageResizer
     {
@@ -13,9 +12,7 @@ namespace MobileDriver.Droid.Services
         {
             using (var original = SKBitmap.Decode(imageData))
             {
-                var scale = Math.Min(width / original.Width, height / original.Height);
-                var size = new SKImageInfo(Math.Max(1, (int) (original.Width * scale)), Math.Max(1, (int) (original.Height * scale)));
-                using (var resized = original.Resize(size, SKFilterQuality.High))
+                using (var resized = original.Resize(new SKImageInfo((int) width, (int) height), SKFilterQuality.High))
                 using (var image = SKImage.FromBitmap(resized))
                 using (var data = image.Encode(SKEncodedImageFormat.Jpeg, 90))
                 {

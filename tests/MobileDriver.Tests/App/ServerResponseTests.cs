@@ -79,7 +79,7 @@ namespace MobileDriver.Tests.App
                 ProcessServerResponseAsync(statusCode, onSuccess, onFailure);
         }
 
-        private class RecordingDialogs : IUserDialogs
+        internal class RecordingDialogs : IUserDialogs
         {
             private readonly List<string> _toasts;
 

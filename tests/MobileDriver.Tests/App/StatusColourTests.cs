@@ -27,6 +27,7 @@ namespace MobileDriver.Tests.App
 
             Assert.Equal(Color.FromHex("#fafcca"), TimeColour(new OrderData { DeliveryDate = today, DeliveryStartTime = "00:00", DeliveryEndTime = "23:59:59" }));
             Assert.Equal(Color.FromHex("#cad4fc"), TimeColour(new OrderData { DeliveryDate = yesterday, DeliveryStartTime = "08:00", DeliveryEndTime = "10:00" }));
+            Assert.Equal(Color.FromHex("#fccaca"), TimeColour(new OrderData { DeliveryDate = yesterday, DeliveryStartTime = "08:00", DeliveryEndTime = "00:00" }));
             Assert.Equal(Color.FromHex("#cafcfc"), TimeColour(new OrderData { DeliveryDate = yesterday, DeliveryStartTime = "08:00", DeliveryEndTime = "10:00", SignerName = "Ann", IsTimeStop = true }));
             Assert.Equal(0, TimeColour(new OrderData { DeliveryDate = "not a date" }).A);
             Assert.Throws<ArgumentException>(() => new DeliveryTimeStatusToColorConverter().Convert((DeliveryTimeStatusEnum)99, typeof(Color), null, null));

@@ -3,10 +3,31 @@ using Xamarin.Forms;
 namespace NorbeVel.Mobile.Core.Infrastructure.Controls
 {
     /// <summary>
-    /// A picker filled through ItemsSource and SelectedItem bindings.
+    /// A picker filled through ItemsSource and SelectedItem bindings. The selected item is the
+    /// chosen row's item (its shown text without an ItemsSource), and a bound value selects the
+    /// row showing the same text.
     /// </summary>
     public class BindablePicker : Picker
     {
+        public new static readonly BindableProperty SelectedItemProperty =
+            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(BindablePicker), null, BindingMode.TwoWay,
+                propertyChanged: (bindable, oldValue, newValue) =>
+                    ((BindablePicker)bindable).SelectedIndex = ((BindablePicker)bindable).Items.IndexOf(newValue?.ToString()));
+
+        public new object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        protected override void OnPropertyChanged(string propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName == SelectedIndexProperty.PropertyName)
+            {
+                SelectedItem = SelectedIndex < 0 ? null : ItemsSource != null ? ItemsSource[SelectedIndex] : Items[SelectedIndex];
+            }
+        }
     }
 
     /// <summary>

@@ -64,7 +64,7 @@ namespace NorbeVel.Mobile.Core.Services.Contracts
     public interface IImageResizer
     {
         /// <summary>
-        /// The image scaled to fit width by height, as JPEG bytes.
+        /// The image scaled to width by height, as JPEG bytes.
         /// </summary>
         byte[] ResizeImage(byte[] imageData, float width, float height);
     }
