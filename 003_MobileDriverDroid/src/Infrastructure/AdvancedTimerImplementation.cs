@@ -37,7 +37,6 @@ namespace NorbeVel.Mobile.Droid.Infrastructure
             Action tick = null;
             tick = () =>
             {
-                System.Console.Error.WriteLine($"DBG tick {_tick == tick} {_interval} {System.DateTime.Now:T}");
                 // A tick already handed to the looper when the timer stopped is dropped.
                 if (_tick != tick)
                     return;
@@ -48,7 +47,6 @@ namespace NorbeVel.Mobile.Droid.Infrastructure
                 _elapsed(this, EventArgs.Empty);
             };
             _tick = tick;
-            System.Console.Error.WriteLine($"DBG start {_interval} {System.Environment.CurrentManagedThreadId} {System.DateTime.Now:T}");
             _handler.PostDelayed(tick, _interval);
         }
 

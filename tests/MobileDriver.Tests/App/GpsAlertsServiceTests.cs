@@ -61,6 +61,8 @@ namespace MobileDriver.Tests.App
             Assert.Empty(_posted);
 
             Settings.Instance.MobileUseAppNotification = true;
+            service.CheckForLocationAlerts(new Location(40.21, -75.2));
+            Assert.Empty(_posted);
             service.CheckForLocationAlerts(nearOrders);
             service.CheckForLocationAlerts(nearOrders);
 
