@@ -28,6 +28,9 @@ void Api(string verbs, string path, Func<Call, IResult> handle, bool open = fals
     app.MapMethods("/api/" + path, verbs.Split(','), async (HttpContext http) =>
     {
         var call = await Call.ReadAsync(http);
+        // A server across the network answers after some milliseconds; answering at once on this
+        // machine can finish the app's request before its call returns, which no phone sees.
+        await Task.Delay(5);
         lock (state)
         {
             call.Driver = state.Session(http.Request.Headers["sessionuid"]);
