@@ -67,7 +67,7 @@ namespace MobileDriver.ViewModels
             }
         }
 
-        public ICommand TakePhoto => new Command(async () => await TakePhotoAsync());
+        public ICommand TakePhoto => new Command(async () => await ShowPhotoAsync());
 
         public ICommand ClearPhoto => new Command(Clear);
 
@@ -85,21 +85,9 @@ namespace MobileDriver.ViewModels
             await NorbeVelApp.Navigation.PushAsync(new DetailsPage(_id));
         });
 
-        private async Task TakePhotoAsync()
+        private async Task ShowPhotoAsync()
         {
-            await CrossMedia.Current.Initialize();
-
-            if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakePhotoSupported)
-            {
-                NorbeVelApp.Toasts.ShowToastAsync(NorbeVelAppsResources.NoCamerasAvailableMessage);
-                return;
-            }
-
-            var file = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
-            {
-                CompressionQuality = 92,
-                PhotoSize = PhotoSize.Medium,
-            });
+            var file = await TakePhotoAsync();
 
             if (file == null)
             {

@@ -260,19 +260,7 @@ namespace MobileDriver.ViewModels
 
         private async Task UploadImageAsync()
         {
-            await CrossMedia.Current.Initialize();
-
-            if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakePhotoSupported)
-            {
-                NorbeVelApp.Toasts.ShowToastAsync(NorbeVelAppsResources.NoCamerasAvailableMessage);
-                return;
-            }
-
-            var file = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
-            {
-                CompressionQuality = 92,
-                PhotoSize = PhotoSize.Medium,
-            });
+            var file = await TakePhotoAsync();
 
             if (file == null)
             {

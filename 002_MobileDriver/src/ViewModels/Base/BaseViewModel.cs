@@ -7,6 +7,8 @@ using NorbeVel.Mobile.Core;
 using NorbeVel.Mobile.Core.Infrastructure.Notifications;
 using NorbeVel.Mobile.Core.Resources;
 using NorbeVel.Mobile.Core.ViewModels;
+using Plugin.Media;
+using Plugin.Media.Abstractions;
 
 namespace MobileDriver.ViewModels.Base
 {
@@ -51,6 +53,27 @@ namespace MobileDriver.ViewModels.Base
                     await onFailure();
                 }
             }
+        }
+
+        /// <summary>
+        /// A photo from the phone's camera, as FailedViewModel takes one; null when there is no
+        /// camera (with its message) or the driver took none.
+        /// </summary>
+        protected static async Task<MediaFile> TakePhotoAsync()
+        {
+            await CrossMedia.Current.Initialize();
+
+            if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakePhotoSupported)
+            {
+                NorbeVelApp.Toasts.ShowToastAsync(NorbeVelAppsResources.NoCamerasAvailableMessage);
+                return null;
+            }
+
+            return await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
+            {
+                CompressionQuality = 92,
+                PhotoSize = PhotoSize.Medium,
+            });
         }
 
         /// <summary>
