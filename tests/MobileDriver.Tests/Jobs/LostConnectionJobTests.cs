@@ -24,5 +24,28 @@ namespace MobileDriver.Tests.Jobs
             Assert.Contains("MainMenuPage", screen[0]);
             Assert.Contains("   Label \"Total 2\"", screen);
         }
+
+        [Fact]
+        public async Task WithTheServerDownSignInAndThePasswordChangeTellWhyAndStay()
+        {
+            using var api = new ApiServer();
+            await JobPhone.StartAsync(api);
+            api.Stop();
+            var screen = await JobPhone.LoginAsync("driver2", "Welcome1!");
+            Assert.Contains("LoginPage", screen[0]);
+            Assert.Contains("toast [Warning]: Authorization failed. Server is not available.", screen);
+
+            api.Start();
+            Assert.Contains("PasswordRulesPage", (await JobPhone.LoginAsync("driver2", "Welcome1!"))[0]);
+            await JobPhone.RunAsync("tap 1");
+            api.Stop();
+            await JobPhone.RunAsync("type 1 NewPass1!");
+            await JobPhone.RunAsync("type 2 NewPass1!");
+            screen = await JobPhone.RunAsync("tap 3");
+            await JobPhone.StopAsync();
+
+            Assert.Contains("PasswordChangePage", screen[0]);
+            Assert.Contains(screen, l => l.Contains("Authorization failed. Server is not available."));
+        }
     }
 }
