@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using NorbeVel.Mobile.Core;
@@ -120,13 +119,7 @@ namespace MobileDriver.ViewModels
             IsBusy = true;
             using (NorbeVelApp.LoadingService.GetLoadingHandle())
             {
-                byte[] proof;
-                using (var stream = _photo.GetStream())
-                using (var memory = new MemoryStream())
-                {
-                    await stream.CopyToAsync(memory);
-                    proof = memory.ToArray();
-                }
+                var proof = await ReadPhotoAsync(_photo);
 
                 var position = await App.GeolocationService.GetPositionAsync(false).UnwrapOrDefaultAsync();
                 var response = await HttpProvider.RestClient.EnterProofOfDelivery(_id, _customerName,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -270,13 +269,7 @@ namespace MobileDriver.ViewModels
             IsBusy = true;
             using (NorbeVelApp.LoadingService.GetLoadingHandle())
             {
-                byte[] image;
-                using (var stream = file.GetStream())
-                using (var memory = new MemoryStream())
-                {
-                    await stream.CopyToAsync(memory);
-                    image = memory.ToArray();
-                }
+                var image = await ReadPhotoAsync(file);
 
                 var response = await HttpProvider.RestClient.UpdateUserProfileImage(image);
                 await ProcessServerResponseAsync(response.StatusCode, async () =>

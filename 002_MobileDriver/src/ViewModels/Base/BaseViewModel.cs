@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
@@ -74,6 +75,19 @@ namespace MobileDriver.ViewModels.Base
                 CompressionQuality = 92,
                 PhotoSize = PhotoSize.Medium,
             });
+        }
+
+        /// <summary>
+        /// The bytes of a photo that TakePhotoAsync gave, as they are uploaded.
+        /// </summary>
+        protected static async Task<byte[]> ReadPhotoAsync(MediaFile photo)
+        {
+            using (var stream = photo.GetStream())
+            using (var memory = new MemoryStream())
+            {
+                await stream.CopyToAsync(memory);
+                return memory.ToArray();
+            }
         }
 
         /// <summary>
