@@ -62,8 +62,9 @@ namespace NorbeVel.Mobile.Core.Services
 
                 IsGeolocationServiceStarted = true;
                 
-                // The handler is added on every logged-in notification, so repeated logged-in
-                // events without a log-out in between attach it more than once.
+                // Removed first, so repeated logged-in events without a log-out in between
+                // attach it only once.
+                _geolocationService.PositionChanged -= SavePosition;
                 _geolocationService.PositionChanged += SavePosition;
             }
             else

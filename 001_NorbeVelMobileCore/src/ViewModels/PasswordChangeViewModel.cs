@@ -108,8 +108,6 @@ namespace NorbeVel.Mobile.Core.ViewModels
                 // sets the same flag.
                 if (!ValidationUnsuccessful)
                 {
-                    Analytics.TrackEvent("PasswordChangeSuccessful");
-
                     try
                     {
                         var response = await _client.UpdatePasswordAsync(new PasswordData
@@ -119,6 +117,7 @@ namespace NorbeVel.Mobile.Core.ViewModels
 
                         if (response.IsSuccess())
                         {
+                            Analytics.TrackEvent("PasswordChangeSuccessful");
                             NorbeVelApp.Toasts.ShowToastAsync(NorbeVelAppsResources.PasswordHasBeenSuccessfullyUpdated, NotificationType.Success, 3);
                             // The success callback runs only when the server reports success,
                             // after the toast is started.
@@ -143,10 +142,25 @@ namespace NorbeVel.Mobile.Core.ViewModels
                     catch (MobileApiRestClientException error)
                     {
                         // The exception body is read as a DefaultResponse so the server's own
-                        // reason can be shown.
-                        var response = JsonConvert.DeserializeObject<DefaultResponse>(error.Response);
+                        // reason can be shown; an empty or non-JSON body falls back to the generic
+                        // server error text.
+                        DefaultResponse response = null;
+                        try
+                        {
+                            response = JsonConvert.DeserializeObject<DefaultResponse>(error.Response);
+                        }
+                        catch (JsonException)
+                        {
+                        }
                         ValidationUnsuccessful = true;
-                        FailureReasons = response.ReturnMessage;
+                        FailureReasons = string.IsNullOrWhiteSpace(response?.ReturnMessage)
+                            ? NorbeVelAppsResources.Server_error__Please_try_again
+                            : response.ReturnMessage;
+                    }
+                    finally
+                    {
+                        // Also cleared when the save or the success callback throws.
+                        this.IsBusy = false;
                     }
 
 

@@ -229,12 +229,12 @@ namespace MobileDriver.ViewModels
         {
             IsBusy = true;
             var locationPoint = $"{latitude},{longitude}";
-            // Arguments follow iOS, Android, Windows order; only the Apple URL swaps spaces for
-            // '+', the others pass the place name unchanged.
+            // Arguments follow iOS, Android, Windows order; the place name is escaped, so a '#' or
+            // '&' in it stays part of the query.
             var uri = Device.OnPlatform(
-                $"http://maps.apple.com/maps?q={placeName.Replace(' ', '+')}&sll={locationPoint}",
-                $"geo:{locationPoint}?q={placeName}",
-                $"bingmaps:?cp={locationPoint}&q={placeName}");
+                $"http://maps.apple.com/maps?q={Uri.EscapeDataString(placeName)}&sll={locationPoint}",
+                $"geo:{locationPoint}?q={Uri.EscapeDataString(placeName)}",
+                $"bingmaps:?cp={locationPoint}&q={Uri.EscapeDataString(placeName)}");
 
             // A failure to open the maps app is shown as a 3-second error toast instead of
             // propagating, so IsBusy is still reset below.

@@ -471,12 +471,12 @@ namespace MobileDriver.ViewModels
                     }
                     else
                     {
-                        // If the user declines the out-of-window prompt, the method returns here
-                        // and IsBusy stays true.
+                        // If the user declines the out-of-window prompt, the selection is reset
+                        // and nothing else happens.
                         var result = await ValidateOrderInTimeFrame(action);
                         if (!result)
                         {
-                            return;
+                            break;
                         }
                         await NorbeVelApp.Navigation.PushAsync(new DisclaimerPage(_id));
                     }
@@ -505,7 +505,7 @@ namespace MobileDriver.ViewModels
                     var validationResult = await ValidateOrderInTimeFrame(action);
 
                     if (!validationResult)
-                        return;
+                        break;
 
                     using (NorbeVelApp.LoadingService.GetLoadingHandle())
                     {
@@ -647,8 +647,14 @@ namespace MobileDriver.ViewModels
             using (NorbeVelApp.LoadingService.GetLoadingHandle())
             {
                 MessagingCenter.Send<object, int>(this, "SelectedOrderChanged", orderID);
+                var previousId = _id;
                 _id = orderID;
                 await InitAsync();
+                // A failed load leaves the previous order shown, so its id stays in force too.
+                if (Order.OrderId != orderID)
+                {
+                    _id = previousId;
+                }
             }
         }
 

@@ -59,14 +59,13 @@ namespace MobileDriver.ViewModels
             {
                 using (NorbeVelApp.LoadingService.GetLoadingHandle())
                 {
-                    // The position is read directly, with no null check on the result, before the
-                    // coordinates are used.
+                    // Without a position fix, 0,0 is sent.
                     var position = await _geolocationService.GetPositionAsync(false).UnwrapOrDefaultAsync();
                     // The total in the note is the order's TotalPackages: 1 of 3 packages delivered
                     // reads "Customer received 1 of 3 packages."
                     var note = CreateNote(PackagesRange[DeliveredPackagesIndex], _orderData.TotalPackages, Note);
                     var response = await _restClient.UpdateOrderStatus(_orderData.OrderId, OrderStatusEnum.CustomerNote,
-                        position.Latitude, position.Longitude, note);
+                        position?.Latitude ?? 0.0, position?.Longitude ?? 0.0, note);
 
                     if (response.StatusCode == HttpStatusCode.OK)
                     {

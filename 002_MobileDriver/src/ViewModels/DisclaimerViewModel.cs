@@ -266,10 +266,10 @@ namespace MobileDriver.ViewModels
             // indicator covers the whole update.
             using (NorbeVelApp.LoadingService.GetLoadingHandle())
             {
-                // The position is read without throwing; on failure a default position is used,
-                // and the status is still sent with its coordinates.
+                // The position is read without throwing; without a fix the status is still sent,
+                // with 0,0.
                 var position = await App.GeolocationService.GetPositionAsync(false).UnwrapOrDefaultAsync();
-                var response = await RestClient.UpdateOrderStatus(_id, status, position.Latitude, position.Longitude, " ");
+                var response = await RestClient.UpdateOrderStatus(_id, status, position?.Latitude ?? 0.0, position?.Longitude ?? 0.0, " ");
                 // Only a 200 reply counts as success. Any other code, including other 2xx codes,
                 // is reported as a failure.
                 if (response.StatusCode == System.Net.HttpStatusCode.OK)

@@ -161,7 +161,6 @@ namespace MobileDriver.ViewModels
             // The resource culture is reset from the stored "Language" property, defaulting to
             // "en", before any message is shown.
             NorbeVelAppsResources.Culture = new CultureInfo(Application.Current.Properties.ContainsKey("Language") ? Convert.ToString(Application.Current.Properties["Language"]) : "en");
-            IsBusy = false;
 
             if (string.IsNullOrEmpty(_username) || string.IsNullOrEmpty(_password))
             {
@@ -183,7 +182,7 @@ namespace MobileDriver.ViewModels
 
             using (NorbeVelApp.LoadingService.GetLoadingHandle())
             {
-                (await App.UserService.LogInAsync(_username, _password)).Match(
+                await (await App.UserService.LogInAsync(_username, _password)).Match(
                     async identity =>
                     {
                         Analytics.TrackEvent("LoginSuccessful");

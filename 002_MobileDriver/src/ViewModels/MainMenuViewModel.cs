@@ -287,7 +287,7 @@ namespace MobileDriver.ViewModels
                 }
                 Xamarin.Forms.MessagingCenter.Send<object, DateTime>(this, "DeliveryDateChanged", _deliveryDate);
                 // Both loads are started without awaiting, so the setter returns before data
-                // arrives.
+                // arrives; a load for a date no longer chosen is dropped.
                 UpdateDataAsync();
                 FetchOrdersAsync();
             }
@@ -322,7 +322,7 @@ namespace MobileDriver.ViewModels
                 // Order id 0 with the warehouse-wide status marks every order for the date; the
                 // date is formatted with the fixed default culture so the server gets a stable
                 // format whatever the device locale.
-                var response = await HttpProvider.RestClient.UpdateOrderStatus(0, Models.Enums.OrderStatusEnum.OutForDeliveryAllFromWarehouse, position.Latitude, position.Longitude, _deliveryDate.ToString("d", new System.Globalization.CultureInfo(Constants.DefaultCulture)));
+                var response = await HttpProvider.RestClient.UpdateOrderStatus(0, Models.Enums.OrderStatusEnum.OutForDeliveryAllFromWarehouse, position?.Latitude ?? 0.0, position?.Longitude ?? 0.0, _deliveryDate.ToString("d", new System.Globalization.CultureInfo(Constants.DefaultCulture)));
 
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
@@ -341,7 +341,13 @@ namespace MobileDriver.ViewModels
 
         public async Task UpdateDataAsync()
         {
-            var response = await HttpProvider.RestClient.GetOrderInfo(_deliveryDate);
+            var deliveryDate = _deliveryDate;
+            var response = await HttpProvider.RestClient.GetOrderInfo(deliveryDate);
+            // A date chosen meanwhile has its own load, whose counts are the ones to keep.
+            if (deliveryDate != _deliveryDate)
+            {
+                return;
+            }
 
             ProcessServerResponse(response.StatusCode, () =>
             {
@@ -367,7 +373,12 @@ namespace MobileDriver.ViewModels
                 {"DeliveryDate", DeliveryDates[SelectedDeliveryDate] }
             });
 
-            var response = await HttpProvider.RestClient.GetOrderList(_deliveryDate);
+            var deliveryDate = _deliveryDate;
+            var response = await HttpProvider.RestClient.GetOrderList(deliveryDate);
+            if (deliveryDate != _deliveryDate)
+            {
+                return;
+            }
             var items = new ObservableCollection<OrderItemViewModel>();
 
             // A null order list leaves the collection empty, so the alerts service gets an empty
@@ -428,9 +439,9 @@ namespace MobileDriver.ViewModels
         {
             var position = await App.GeolocationService.GetPositionAsync().UnwrapOrDefaultAsync();
 
-            // A zero longitude is taken to mean no position was obtained, so no alert check is
-            // made.
-            if (position.Longitude.Equals(0))
+            // No position, or a zero longitude, means no position was obtained, so no alert check
+            // is made.
+            if (position == null || position.Longitude.Equals(0))
             {
                 return;
             }

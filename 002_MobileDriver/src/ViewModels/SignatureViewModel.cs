@@ -47,10 +47,9 @@ namespace MobileDriver.ViewModels
             _menuAction = menuAction;
             _id = id;
             SignatureButtonEnabled = true;
-            // _order is loaded in InitializeAsync; until then the can-execute check would hit a
-            // null _order.
+            // _order is loaded in InitializeAsync; until then only IsBusy decides.
             _saveCommand = new Xamarin.Forms.Command(Submit,
-                obj => !IsBusy && !_order.IsSignatureEntered);
+                obj => !IsBusy && _order?.IsSignatureEntered != true);
         }
 
         private async void Submit(object obj)
@@ -87,7 +86,7 @@ namespace MobileDriver.ViewModels
                     // Only leading spaces are removed before sending.
                     CustomerName = _customerName.TrimStart(' ');
                     var position = await App.GeolocationService.GetPositionAsync().UnwrapOrDefaultAsync();
-                    var response = await HttpProvider.RestClient.EnterSignature(_id, CustomerName, position.Latitude, position.Longitude, bytes, _menuAction);
+                    var response = await HttpProvider.RestClient.EnterSignature(_id, CustomerName, position?.Latitude ?? 0.0, position?.Longitude ?? 0.0, bytes, _menuAction);
 
                     if (response.StatusCode == HttpStatusCode.OK)
                     {

@@ -8,6 +8,7 @@ using MobileDriver.ViewModels.Base;
 using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -61,10 +62,11 @@ namespace MobileDriver.ViewModels
             {
                 var response = await HttpProvider.RestClient.GetOrderList(deliveryDate);
                 // Replaced before the response is checked, so a response without orders still
-                // leaves an empty list and HasNoOrders becomes true.
+                // leaves an empty list and HasNoOrders becomes true; an error status is still
+                // reported.
                 Items = new ObservableCollection<OrderItemViewModel>();
 
-                if(response.Orders != null)
+                if(response.Orders != null || response.StatusCode != HttpStatusCode.OK)
                 {
                     ProcessServerResponse(response.StatusCode, () =>
                     {

@@ -29,6 +29,14 @@ namespace MobileDriver.Tests.App
         }
 
         [Fact]
+        public void Saving_can_be_asked_about_before_the_order_is_loaded()
+        {
+            TestPhone.Start();
+
+            Assert.True(new SignatureViewModel(1001).SaveCommand.CanExecute(null));
+        }
+
+        [Fact]
         public void A_blank_pad_is_refused()
         {
             TestPhone.Start();

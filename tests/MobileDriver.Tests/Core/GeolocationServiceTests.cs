@@ -44,6 +44,23 @@ namespace MobileDriver.Tests.Core
             Assert.Equal(new[] { 60000, 300000, 60000 }, timer.Intervals);
         }
 
+        [Fact]
+        public async Task Without_a_fix_there_is_no_position_and_at_the_warehouse_itself_the_driver_is_there()
+        {
+            NoPlatform.Install();
+            Handset.DataFolder = Directory.CreateTempSubdirectory().FullName;
+            File.WriteAllText(Handset.DataFile("permissions.txt"), Manifest.Permission.AccessFineLocation);
+            Handset.Gps = null;
+            var service = new GeolocationService(new GrantedPermission());
+
+            Assert.True((await service.GetPositionAsync(false)).IsNone);
+            Assert.True(await service.IsInLocationAsync("21.0", "40.0032", "100"));
+
+            Handset.Gps = (40.0032, 21.0);
+            Assert.True(await service.IsInLocationAsync("21.0", "40.0032", "100"));
+            Assert.False(await service.IsInLocationAsync("21.0", "40.0052", "100"));
+        }
+
         private static async Task MoveTo(GeolocationService service, double latitude)
         {
             Handset.Gps = (latitude, 21.0);

@@ -65,7 +65,7 @@ namespace MobileDriver.Tests.Jobs
     {
         public static async Task<IList<string>> StartAsync(ApiServer api, string gps = "40.7210,-74.1400")
         {
-            Environment.SetEnvironmentVariable("MOBILEDRIVER_API_URL", api.Url);
+            PointAt(api.Url);
             Handset.DataFolder = Directory.CreateTempSubdirectory().FullName;
             Handset.Gps = Handset.ParseGps(gps);
             await Phone.Program.StartAsync();
@@ -73,6 +73,9 @@ namespace MobileDriver.Tests.Jobs
         }
 
         public static Task<IList<string>> RunAsync(string command) => Phone.Program.RunAsync(command);
+
+        /// <summary>Points the app's API clients at another address from the next request on.</summary>
+        public static void PointAt(string url) => Environment.SetEnvironmentVariable("MOBILEDRIVER_API_URL", url);
 
         public static async Task<IList<string>> LoginAsync(string user = "driver1", string password = "Drive2024!")
         {

@@ -19,10 +19,13 @@ namespace MobileDriver.Tests.Jobs
             api.Start();
             Assert.Contains("MainMenuPage", (await JobPhone.LoginAsync())[0]);
             var screen = await JobPhone.RunAsync("pick 1 2");
+            api.Stop();
+            var orders = await JobPhone.RunAsync($"tap {JobPhone.Number(screen, "Button \"View Orders\"")}");
             await JobPhone.StopAsync();
 
             Assert.Contains("MainMenuPage", screen[0]);
             Assert.Contains("   Label \"Total 2\"", screen);
+            Assert.Contains("NoConnectionPage", orders[0]);
         }
 
         [Fact]
@@ -42,10 +45,16 @@ namespace MobileDriver.Tests.Jobs
             await JobPhone.RunAsync("type 1 NewPass1!");
             await JobPhone.RunAsync("type 2 NewPass1!");
             screen = await JobPhone.RunAsync("tap 3");
+            // A server that answers the save with an error and no body.
+            api.Start();
+            JobPhone.PointAt(api.Url + "/gone");
+            var noBody = await JobPhone.RunAsync("tap 3");
             await JobPhone.StopAsync();
 
             Assert.Contains("PasswordChangePage", screen[0]);
             Assert.Contains(screen, l => l.Contains("Authorization failed. Server is not available."));
+            Assert.Contains("PasswordChangePage", noBody[0]);
+            Assert.Contains(noBody, l => l.EndsWith("Label \"Server error. Please try again\""));
         }
     }
 }

@@ -67,6 +67,37 @@ namespace MobileDriver.Tests.Jobs
             Assert.Contains(api.Log, l => l.EndsWith("order 1001 OutForDelivery ' ' 0: Order is already out for delivery."));
         }
 
+        [Fact]
+        public async Task A_failed_move_to_the_next_order_or_a_declined_question_leaves_the_order_and_its_actions_as_they_were()
+        {
+            using var api = new ApiServer();
+            await JobPhone.StartAsync(api);
+            var orders = await JobPhone.RunAsync($"tap {JobPhone.Number(await JobPhone.LoginAsync(), "Button \"View Orders\"")}");
+            var details = await OpenAsync(orders, "NV-241001");
+            // The next order's request reaches a path the server doesn't have: 404, no body.
+            JobPhone.PointAt(api.Url + "/gone");
+            var failedNext = await JobPhone.RunAsync($"tap {JobPhone.Number(details, "Button \"Next\"")}");
+            JobPhone.PointAt(api.Url);
+            var called = await PickAsync(await PickAsync(failedNext, "Mark Out For Delivery"), "Send Arrival Call");
+            var late = await PickAsync(called, "Update Arrived");
+            await JobPhone.RunAsync("no");
+            var lateAgain = await PickAsync(late, "Update Arrived");
+            await JobPhone.RunAsync("no");
+            await PickAsync(late, "Enter Signature");
+            await JobPhone.RunAsync("no");
+            var signAgain = await PickAsync(late, "Enter Signature");
+            var disclaimer = await JobPhone.RunAsync("yes");
+            await JobPhone.StopAsync();
+
+            Assert.Contains("toast [Error]: Server error. Please try again.", failedNext);
+            Assert.Contains("   Label \"NV-241001\" [#dddddd]", failedNext);
+            Assert.Contains(api.Log, l => l.EndsWith("order 1001 OutForDelivery ' ' 0: accepted"));
+            Assert.Contains(late, l => l.StartsWith("dialog: This order will be updated as arrived late."));
+            Assert.Contains(lateAgain, l => l.StartsWith("dialog: ") && l.Contains("Delivery Arrived"));
+            Assert.Contains(signAgain, l => l.StartsWith("dialog: ") && l.Contains("Enter Signature"));
+            Assert.Contains("DisclaimerPage", disclaimer[0]);
+        }
+
         private static Task<IList<string>> OpenAsync(IList<string> orders, string code) =>
             JobPhone.RunAsync($"tap {JobPhone.Number(orders.Skip(orders.ToList().FindIndex(l => l.Contains($"\"{code}\"")) - 1).ToList(), "ContentView")}");
 

@@ -27,9 +27,9 @@ namespace NorbeVel.Mobile.Core.Services.Geolocation
             double dist =
                 System.Math.Sin(baseRad) * System.Math.Sin(targetRad) + System.Math.Cos(baseRad) *
                 System.Math.Cos(targetRad) * System.Math.Cos(thetaRad);
-            // Acos of a value pushed slightly above 1 by rounding, as for two identical points,
-            // yields NaN.
-            dist = System.Math.Acos(dist);
+            // Rounding can push the value slightly above 1, as for two identical points, where Acos
+            // would yield NaN; it is kept within Acos' range.
+            dist = System.Math.Acos(System.Math.Max(-1, System.Math.Min(1, dist)));
 
             dist = dist * 180 / System.Math.PI;
             dist = dist * 60 * 1.1515;

@@ -26,9 +26,9 @@ namespace NorbeVel.Mobile.Core.Services.Geolocation
         public GeolocationService(IGeolocationPermissionChecker permissionChecker)
         {
             _permissionChecker = permissionChecker;
-            // Starts at (0, 0), not null, so the first-acquisition branch in RefreshPosition is
-            // not taken and the first fix is measured against (0, 0).
-            _position = new Location(0, 0);
+            // Starts with no position, so GetPositionAsync answers none until a first fix, which
+            // RefreshPosition then takes as it comes.
+            _position = null;
 
             // Not awaited; the constructor returns before the first position is fetched.
             InitAsync();
@@ -290,7 +290,7 @@ namespace NorbeVel.Mobile.Core.Services.Geolocation
         {
             lock (_locker)
             {
-                if (_positionTask == null || _positionTask.Status != TaskStatus.Running)
+                if (_positionTask == null || _positionTask.IsCompleted)
                 {
 
                     // Without granted permission a completed None task is used, so no platform

@@ -329,7 +329,7 @@ namespace MobileDriver.Services.Http
 				return new SurveyResponse
 				{
 					StatusCode = HttpStatusCode.OK,
-					GroupData = surveyGroup[0]
+					GroupData = surveyGroup.Count > 0 ? surveyGroup[0] : null
 				};
 			}
 			else

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
@@ -291,8 +292,7 @@ namespace MobileDriver.ViewModels.Details
 
             using (NorbeVelApp.LoadingService.GetLoadingHandle())
             {
-                // The position may be the default value when no location is obtained, and its
-                // coordinates are then sent as they stand.
+                // Without a position fix, 0,0 is sent.
                 var position = await App.GeolocationService.GetPositionAsync(false).UnwrapOrDefaultAsync();
 
                 if (_imageStream != null)
@@ -310,12 +310,15 @@ namespace MobileDriver.ViewModels.Details
                         var length = (int)stream.Length;
                         var bArray = new byte[length];
 
-                        await stream.ReadAsync(bArray, 0, length);
+                        using (var photo = new MemoryStream(bArray))
+                        {
+                            await stream.CopyToAsync(photo);
+                        }
 
                         // The raw bytes are resized with the arguments 450 and 800 before upload.
                         var image = DependencyService.Get<NorbeVel.Mobile.Core.Services.Contracts.IImageResizer>().ResizeImage(bArray, 450, 800);
 
-                        var enterPhotoResponse = await HttpProvider.RestClient.EnterPhoto(_id, position.Latitude, position.Longitude, image);
+                        var enterPhotoResponse = await HttpProvider.RestClient.EnterPhoto(_id, position?.Latitude ?? 0.0, position?.Longitude ?? 0.0, image);
                         // A failed photo upload only shows a toast, and the failure report is
                         // still sent.
                         if (enterPhotoResponse.StatusCode != HttpStatusCode.OK)
@@ -326,7 +329,7 @@ namespace MobileDriver.ViewModels.Details
                 }
 
                 // An empty note is sent as a single space. A null note is passed on as null.
-                var response = await HttpProvider.RestClient.FailDelivery(_id, exceptionId, position.Latitude, position.Longitude, FailedNote == "" ? " " : FailedNote);
+                var response = await HttpProvider.RestClient.FailDelivery(_id, exceptionId, position?.Latitude ?? 0.0, position?.Longitude ?? 0.0, FailedNote == "" ? " " : FailedNote);
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     NorbeVelApp.Toasts.ShowToastAsync(NorbeVelAppsResources.FailedOrderHasBeenUpdatedMessage, NotificationType.Success);

@@ -88,7 +88,8 @@ namespace NorbeVel.Mobile.Core.Services.Authentication.UserService
         {
             var ip = await _ipService.GetIpAddressAsync();
             var hostIdentifier = _hostIdentifierService.Identifier;
-            // A refresh is forced so the login carries the driver's current position.
+            // A refresh is forced so the login carries the driver's current position; without a
+            // fix it carries none.
             var warehousePosition = await _geolocationService.GetPositionAsync(refresh: true).UnwrapOrDefaultAsync();
 
             return new AuthenticationData(
@@ -97,8 +98,8 @@ namespace NorbeVel.Mobile.Core.Services.Authentication.UserService
                 ip,
                 hostIdentifier, 
                 _options.PreferredUserRole,
-                warehousePosition.Latitude,
-                warehousePosition.Longitude);
+                warehousePosition?.Latitude,
+                warehousePosition?.Longitude);
         }
     }
 }
