@@ -100,11 +100,14 @@ namespace Android.App
         {
             var label = GetType().GetCustomAttribute<ActivityAttribute>()?.Label ?? PackageName;
             var names = string.Join(", ", permissions.Select(p => p.Substring(p.LastIndexOf('.') + 1)));
-            void Result(Permission result)
+            void Result(Permission answer)
             {
-                if (result == Permission.Granted)
-                    Handset.Grant(permissions);
-                OnRequestPermissionsResult(requestCode, permissions, permissions.Select(p => result).ToArray());
+                // Background location exists from Android 10 on, and from 11 on is never granted
+                // along with foreground location.
+                var results = permissions.Select(p => p == Manifest.Permission.AccessBackgroundLocation && Build.VERSION.SdkInt != BuildVersionCodes.Q
+                    ? Permission.Denied : answer).ToArray();
+                Handset.Grant(permissions.Where((p, i) => results[i] == Permission.Granted));
+                OnRequestPermissionsResult(requestCode, permissions, results);
             }
             Handset.Dialogs.Add(new Handset.Dialog
             {
@@ -245,13 +248,15 @@ namespace Android.App
         /// <summary>From Android O on, a notification without a known channel is dropped.</summary>
         public void Notify(int id, Notification notification)
         {
-            if (notification.ChannelId != null && _channels.ContainsKey(notification.ChannelId))
+            if ((int) Build.VERSION.SdkInt < 26 || notification.ChannelId != null && _channels.ContainsKey(notification.ChannelId))
                 Handset.Notifications[id] = notification;
         }
 
         public void Cancel(int id) => Handset.Notifications.Remove(id);
 
+        /// <summary>Added in API 23; below it the call fails as Java's NoSuchMethodError does.</summary>
         public global::Android.Service.Notification.StatusBarNotification[] GetActiveNotifications() =>
+            (int) Build.VERSION.SdkInt < 23 ? throw new MissingMethodException("NotificationManager", "getActiveNotifications") :
             Handset.Notifications.Select(n => new global::Android.Service.Notification.StatusBarNotification(n.Key, n.Value)).ToArray();
     }
 
@@ -335,9 +340,13 @@ namespace Android.App
 
     public sealed class PendingIntent : Java.Lang.Object
     {
+        // The system keeps one pending intent per kind, request code and intent, extras aside.
+        static readonly Dictionary<(bool, int, string, string), PendingIntent> Existing = new Dictionary<(bool, int, string, string), PendingIntent>();
+
         readonly Context _context;
-        readonly Intent _intent;
+        Intent _intent;
         readonly bool _broadcast;
+        bool _cancelled;
 
         PendingIntent(Context context, Intent intent, bool broadcast)
         {
@@ -347,15 +356,37 @@ namespace Android.App
         }
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) =>
-            new PendingIntent(context, intent, false);
+            Get(context, requestCode, intent, flags, false);
 
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) =>
-            new PendingIntent(context, intent, true);
+            Get(context, requestCode, intent, flags, true);
+
+        /// <summary>A matching pending intent is given again (UpdateCurrent: with the new intent's
+        /// extras), unless CancelCurrent cancels it for a new one.</summary>
+        static PendingIntent Get(Context context, int requestCode, Intent intent, PendingIntentFlags flags, bool broadcast)
+        {
+            var key = (broadcast, requestCode, intent.Action, intent.Component?.ClassName);
+            if (Existing.TryGetValue(key, out var existing))
+            {
+                if (!flags.HasFlag(PendingIntentFlags.CancelCurrent))
+                {
+                    if (flags.HasFlag(PendingIntentFlags.UpdateCurrent))
+                        existing._intent = intent;
+                    return existing;
+                }
+                existing._cancelled = true;
+            }
+            return Existing[key] = new PendingIntent(context, intent, broadcast);
+        }
+
+        internal static void CancelAll() => Existing.Clear();
 
         /// <summary>Delivers the intent: a broadcast to the app's receivers, an activity intent to the
-        /// single-top activity on top.</summary>
+        /// single-top activity on top. A cancelled one delivers nothing.</summary>
         public void Send()
         {
+            if (_cancelled)
+                return;
             if (_broadcast)
                 BroadcastReceiver.Deliver(_context, _intent);
             else

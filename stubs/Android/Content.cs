@@ -1,6 +1,6 @@
 // Stands in for Android.Content, Android.Content.PM, Android.OS and Android.Manifest: contexts,
-// intents with their extras, services bound and started through a context, manifest receivers and
-// the package manager's lookup of the app's declared services.
+// intents with their extras, services bound and started through a context, manifest receivers, the
+// package manager's lookup of the app's declared services and the phone's API level.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,8 +46,9 @@ namespace Android.OS
     {
         public static class VERSION
         {
-            /// <summary>The stand-in phone runs Android 10.</summary>
-            public static BuildVersionCodes SdkInt => BuildVersionCodes.Q;
+            /// <summary>The stand-in phone's API level: Android 10 (29) unless PHONE_SDK names another.</summary>
+            public static BuildVersionCodes SdkInt { get; set; } =
+                (BuildVersionCodes) int.Parse(Environment.GetEnvironmentVariable("PHONE_SDK") ?? "29");
         }
     }
 }

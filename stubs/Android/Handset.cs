@@ -56,7 +56,8 @@ namespace Android
         /// <summary>The activity on top, which receives the intents of tapped notifications.</summary>
         public static App.Activity CurrentActivity { get; internal set; }
 
-        public static bool IsGranted(string permission) =>
+        /// <summary>Below Android 6 the app holds every permission it declares from install on.</summary>
+        public static bool IsGranted(string permission) => (int) OS.Build.VERSION.SdkInt < 23 ||
             File.Exists(DataFile("permissions.txt")) && File.ReadAllLines(DataFile("permissions.txt")).Contains(permission);
 
         internal static void Grant(IEnumerable<string> permissions)
@@ -65,7 +66,7 @@ namespace Android
             File.WriteAllLines(DataFile("permissions.txt"), granted.Union(permissions));
         }
 
-        /// <summary>The phone restarts: its screen, the app's running services and timers are gone, its data stays.</summary>
+        /// <summary>The phone restarts: its screen, the app's running services, timers, pending intents and players are gone, its data stays.</summary>
         public static void Restart()
         {
             Toasts.Clear();
@@ -73,6 +74,8 @@ namespace Android
             Notifications.Clear();
             Opened.Clear();
             App.Service.StopAll();
+            App.PendingIntent.CancelAll();
+            Media.MediaPlayer.ReleaseAll();
             OS.Looper.MainLooper.RemoveAllDelayed();
         }
 

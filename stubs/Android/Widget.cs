@@ -1,6 +1,7 @@
 // Stands in for Android's widgets, graphics, media and location classes that part 003 names: toasts
-// go to the phone's screen, permission checks to the grants kept on the phone; the view classes
-// only hold what the renderers set on them.
+// go to the phone's screen, permission checks to the grants kept on the phone, each media player
+// holds one of the audio mixer's tracks until released; the view classes only hold what the
+// renderers set on them.
 using Android.Content;
 using Android.Content.PM;
 
@@ -98,13 +99,47 @@ namespace Android.Media
 {
     public sealed class MediaPlayer : Java.Lang.Object
     {
+        // The audio mixer takes at most 32 tracks; each player holds one until it is released.
+        const int MaxTracks = 32;
+        static int _held;
+        bool _released;
+
         /// <summary>The raw resource playing; the text phone has no speaker.</summary>
         public int Resource { get; private set; }
         public bool IsPlaying { get; private set; }
 
-        public static MediaPlayer Create(Context context, int resid) => new MediaPlayer { Resource = resid };
+        public event System.EventHandler Completion;
 
-        public void Start() => IsPlaying = true;
+        /// <summary>Null, as on Android, when the player cannot be made: no track is free.</summary>
+        public static MediaPlayer Create(Context context, int resid)
+        {
+            if (_held == MaxTracks)
+                return null;
+            _held++;
+            return new MediaPlayer { Resource = resid };
+        }
+
+        /// <summary>With no speaker the sound ends at once; its completion comes from the main thread's queue.</summary>
+        public void Start()
+        {
+            IsPlaying = true;
+            OS.Looper.MainLooper.Post(() =>
+            {
+                IsPlaying = false;
+                Completion?.Invoke(this, System.EventArgs.Empty);
+            });
+        }
+
+        public void Release()
+        {
+            if (!_released)
+                _held--;
+            _released = true;
+            IsPlaying = false;
+        }
+
+        /// <summary>The players' tracks go with the app's process.</summary>
+        internal static void ReleaseAll() => _held = 0;
     }
 }
 
