@@ -56,12 +56,12 @@ namespace MobileDriver.Droid
                 var manager = (NotificationManager) GetSystemService(NotificationService);
 
                 // Cancel only when the notification is still active, so an id that is already gone
-                // is skipped.
+                // is skipped; below API 23 the active ones can't be listed, so the id is cancelled as
+                // it is.
                 if(intent.HasExtra("NotificationId"))
                 {
                     var id = intent.GetIntExtra("NotificationId", 0);
-                    var notifications = manager.GetActiveNotifications();
-                    if(notifications.Any(x => x.Id == id))
+                    if((int) Build.VERSION.SdkInt < 23 || manager.GetActiveNotifications().Any(x => x.Id == id))
                         manager.Cancel(id);
                 }
 
@@ -146,9 +146,10 @@ namespace MobileDriver.Droid
             Xamarin.Essentials.Platform.OnRequestPermissionsResult(requestCode, permissions, grantResults);
 
             base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
-            // Only the first result is checked; with the request order used here that is
-            // background location.
-            if(grantResults.Length > 0 && grantResults[0] == Permission.Granted)
+            // Fine location decides; background location, asked for with it, is denied below
+            // Android 10 and from Android 11 on.
+            var fineLocation = Array.IndexOf(permissions, Manifest.Permission.AccessFineLocation);
+            if(fineLocation >= 0 && grantResults[fineLocation] == Permission.Granted)
             {
                 LocationServiceHandler.StartGeolocationService();
             }

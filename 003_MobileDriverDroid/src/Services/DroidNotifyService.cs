@@ -51,9 +51,9 @@ namespace MobileDriver.Droid.Services
                 var resultPendingIntent = TaskStackBuilder.Create(Forms.Context);
                 resultPendingIntent.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));
                 resultPendingIntent.AddNextIntent(resultIntent);
-                // Request code 0 with UpdateCurrent reuses one pending intent across alerts, so
-                // its extras are overwritten by the latest alert.
-                PendingIntent resultPendingInt = resultPendingIntent.GetPendingIntent(0, PendingIntentFlags.UpdateCurrent);
+                // Each alert's request code is its notification id, so the two alerts keep their own
+                // pending intents; UpdateCurrent gives a repeated alert the latest extras.
+                PendingIntent resultPendingInt = resultPendingIntent.GetPendingIntent(notificationId, PendingIntentFlags.UpdateCurrent);
 
                 // Create the action:
                 Notification.Action action = new Notification.Action.Builder(Resource.Drawable.entry_rounded_filled,
@@ -96,7 +96,7 @@ namespace MobileDriver.Droid.Services
                 var resultPendingIntent = TaskStackBuilder.Create(Forms.Context);
                 resultPendingIntent.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));
                 resultPendingIntent.AddNextIntent(resultIntent);
-                PendingIntent resultPendingInt = resultPendingIntent.GetPendingIntent(0, PendingIntentFlags.UpdateCurrent);
+                PendingIntent resultPendingInt = resultPendingIntent.GetPendingIntent(notificationId, PendingIntentFlags.UpdateCurrent);
 
                 // Create the action:
                 Notification.Action action = new Notification.Action.Builder(Resource.Drawable.entry_rounded_filled,
