@@ -28,8 +28,9 @@ namespace MobileDriver.Droid.Services
                     Sound = Resource.Raw.ding;
                     break;
             }
-            // A new player is made for every call and is never released.
+            // A new player is made for every call and is released once its sound has played.
             var player = MediaPlayer.Create(Android.App.Application.Context, Sound);
+            player.Completion += (sender, e) => player.Release();
             player.Start();
         }
     }

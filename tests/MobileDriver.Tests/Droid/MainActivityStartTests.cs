@@ -35,5 +35,20 @@ namespace MobileDriver.Tests.Droid
             Assert.DoesNotContain(screen, l => l.StartsWith("dialog: "));
             Assert.True(Handset.IsGranted(Manifest.Permission.AccessFineLocation));
         }
+
+        [Fact]
+        public async Task EveryEmptyLoginShowsItsWarningAfterManySounds()
+        {
+            Handset.DataFolder = Directory.CreateTempSubdirectory().FullName;
+            await Phone.Program.StartAsync();
+            await Phone.Program.RunAsync("yes");
+
+            for (var i = 0; i < 32; i++)
+                await Phone.Program.RunAsync("tap 3");
+            var screen = await Phone.Program.RunAsync("tap 3");
+            await Phone.Program.StopAsync();
+
+            Assert.Contains("toast [Warning]: Please enter data.", screen);
+        }
     }
 }
