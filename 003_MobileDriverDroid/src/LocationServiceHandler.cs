@@ -101,9 +101,9 @@ namespace MobileDriver.Droid
 
         public void StartGeolocationService()
         {
-            // Each call makes a new connection, so a repeated call replaces the one Dispose will
-            // unbind.
-            _serviceConnection = new MobileDriver.Droid.Services.BackgroundLocationService.LocationServiceConnection(_activity);
+            // Repeated calls bind through the same connection, so the one unbind in Dispose releases
+            // them all.
+            _serviceConnection ??= new MobileDriver.Droid.Services.BackgroundLocationService.LocationServiceConnection(_activity);
 
             // AutoCreate creates the service on bind even when it has not been started.
             _activity.BindService(_locationServiceIntent, _serviceConnection, Bind.AutoCreate);

@@ -64,7 +64,7 @@ namespace MobileDriver.Droid.Renderers
                 view.SwitchThumbImage = view.SwitchThumbImage.Replace(".jpg", "").Replace(".png", ""); // Remove '.png' and '.jpg' from the string
                 // GetField returns null for an unknown name, and this line then throws.
                 int resourceID = (int)typeof(Resource.Drawable).GetField(view.SwitchThumbImage).GetValue(null);
-                Control.SetThumbResource(Resource.Drawable.icon_notification);
+                Control.SetThumbResource(resourceID);
             }
             else
             {
