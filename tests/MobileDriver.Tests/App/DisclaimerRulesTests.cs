@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
+using Android;
 using MobileDriver.Tests.Jobs;
 using Xunit;
 
@@ -39,6 +40,28 @@ namespace MobileDriver.Tests.App
             Assert.Contains(" 1 Picker: 2 (12 items: ", note.First(l => l.Contains("Picker")));
             Assert.Contains("SignaturePage", signature[0]);
             Assert.Contains(api.Log, l => l.EndsWith("order 1001 CustomerNote 'Customer received 1 of 2 packages. One part missing' 0: accepted"));
+        }
+
+        [Fact]
+        public async Task Without_a_position_the_answers_and_the_note_still_reach_the_server()
+        {
+            using var api = new ApiServer();
+            await JobPhone.StartAsync(api);
+            await JobPhone.LoginAsync();
+            // The app's process starts anew, still signed in, with the phone's location unavailable.
+            await JobPhone.StopAsync();
+            Handset.Gps = null;
+            global::MobileDriver.App.SetUpGeolocationService();
+            await CompleteDeliveryJobTests.SignatureActionAsync(await Phone.Program.StartAsync(), "NV-241001");
+            await JobPhone.RunAsync("tap 3");
+            await JobPhone.RunAsync("tap 5");
+            await JobPhone.RunAsync("type 2 Box crushed");
+            var signature = await JobPhone.RunAsync("tap 3");
+            await JobPhone.StopAsync();
+
+            Assert.Contains("SignaturePage", signature[0]);
+            Assert.Contains(api.Log, l => l.EndsWith("order 1001 OrderDamaged ' ' 0: accepted"));
+            Assert.Contains(api.Log, l => l.EndsWith("order 1001 CustomerNote 'Customer received 2 of 2 packages. Box crushed' 0: accepted"));
         }
     }
 }
