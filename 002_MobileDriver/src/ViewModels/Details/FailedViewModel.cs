@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
@@ -306,14 +305,7 @@ namespace MobileDriver.ViewModels.Details
                             return;
                         }
 
-                        // The cast limits the photo to int.MaxValue bytes.
-                        var length = (int)stream.Length;
-                        var bArray = new byte[length];
-
-                        using (var photo = new MemoryStream(bArray))
-                        {
-                            await stream.CopyToAsync(photo);
-                        }
+                        var bArray = await ReadPhotoAsync(_imageStream);
 
                         // The raw bytes are resized with the arguments 450 and 800 before upload.
                         var image = DependencyService.Get<NorbeVel.Mobile.Core.Services.Contracts.IImageResizer>().ResizeImage(bArray, 450, 800);
