@@ -90,7 +90,7 @@ namespace NorbeVel.Mobile.Core.Services.Authentication.UserService
             var hostIdentifier = _hostIdentifierService.Identifier;
             // A refresh is forced so the login carries the driver's current position; without a
             // fix it carries none.
-            var warehousePosition = await _geolocationService.GetPositionAsync(refresh: true).UnwrapOrDefaultAsync();
+            var position = await _geolocationService.GetPositionAsync(refresh: true).UnwrapOrDefaultAsync();
 
             return new AuthenticationData(
                 username,
@@ -98,8 +98,8 @@ namespace NorbeVel.Mobile.Core.Services.Authentication.UserService
                 ip,
                 hostIdentifier, 
                 _options.PreferredUserRole,
-                warehousePosition?.Latitude,
-                warehousePosition?.Longitude);
+                position?.Latitude,
+                position?.Longitude);
         }
     }
 }
