@@ -16,15 +16,13 @@ namespace NorbeVel.Mobile.Core.Services.HostIdentification
         {
             var deviceInfo = DependencyService.Get<IDeviceInfoService>();
 
-            var androidId = deviceInfo.DeviceId;
+            var deviceId = deviceInfo.DeviceId;
             var appVersion = deviceInfo.VersionNumber;
             string origin = Device.RuntimePlatform == "Android" ? "And" : "iOS";
 
             // Spaces are stripped from the version, so "1.2 beta" becomes "1.2beta" in the
             // identifier.
-            var hostIdentifier = $"{androidId}-{origin}-NorbeVelDriver{appVersion.Replace(" ", "")}";
-            
-            _identifier = hostIdentifier;
+            _identifier = $"{deviceId}-{origin}-NorbeVelDriver{appVersion.Replace(" ", "")}";
         }
         public string Identifier => _identifier;
     }
