@@ -68,8 +68,7 @@ namespace NorbeVel.Mobile.Core.Services.Authentication.UserService
             // place.
             return logInResult.Map<IUserIdentity>(data =>
             {
-                var identity = new LoggedInUser(data);
-                UserIdentity = identity;
+                UserIdentity = new LoggedInUser(data);
                 return UserIdentity;
             });
         }
