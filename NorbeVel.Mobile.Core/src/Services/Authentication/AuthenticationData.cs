@@ -17,9 +17,9 @@ namespace NorbeVel.Mobile.Core.Services.Authentication
 
         public double? Latitude { get; set; }
 
-        public double? Longtitude { get; set; }
+        public double? Longitude { get; set; }
 
-        public AuthenticationData(string userName, string password, string networkAddress, string hostIdentifier, string userRoleName, double? latitude, double? longtitude)
+        public AuthenticationData(string userName, string password, string networkAddress, string hostIdentifier, string userRoleName, double? latitude, double? longitude)
         {
             UserName = userName;
             Password = password;
@@ -27,7 +27,7 @@ namespace NorbeVel.Mobile.Core.Services.Authentication
             HostIdentifier = hostIdentifier;
             UserRoleName = userRoleName;
             Latitude = latitude;
-            Longtitude = longtitude;
+            Longitude = longitude;
         }
     }
 }

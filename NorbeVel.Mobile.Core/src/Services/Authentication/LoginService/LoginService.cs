@@ -29,7 +29,7 @@ namespace NorbeVel.Mobile.Core.Services.Authentication.LoginService
                 HostIdentifier = authenticationData.HostIdentifier,
                 UserRoleName = authenticationData.UserRoleName,
                 Latitude = authenticationData.Latitude,
-                Longtitude = authenticationData.Longtitude
+                Longtitude = authenticationData.Longitude
             };
 
             try
