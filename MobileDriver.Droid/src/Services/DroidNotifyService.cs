@@ -48,16 +48,16 @@ namespace MobileDriver.Droid.Services
 
                 // Instantiate the Result Intent:
                 var resultIntent = new Intent(Forms.Context, typeof(MainActivity)).AddFlags(ActivityFlags.SingleTop | ActivityFlags.ClearTop).PutExtra("SpecialAction", (int)NotificationSpecialAction.UpdateUnUpdatedOFD).PutExtra("NotificationId",notificationId);
-                var resultPendingIntent = TaskStackBuilder.Create(Forms.Context);
-                resultPendingIntent.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));
-                resultPendingIntent.AddNextIntent(resultIntent);
+                var stackBuilder = TaskStackBuilder.Create(Forms.Context);
+                stackBuilder.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));
+                stackBuilder.AddNextIntent(resultIntent);
                 // Each alert's request code is its notification id, so the two alerts keep their own
                 // pending intents; UpdateCurrent gives a repeated alert the latest extras.
-                PendingIntent resultPendingInt = resultPendingIntent.GetPendingIntent(notificationId, PendingIntentFlags.UpdateCurrent);
+                PendingIntent resultPendingIntent = stackBuilder.GetPendingIntent(notificationId, PendingIntentFlags.UpdateCurrent);
 
                 // Create the action:
                 Notification.Action action = new Notification.Action.Builder(Resource.Drawable.entry_rounded_filled,
-                            "Update", resultPendingInt)
+                            "Update", resultPendingIntent)
                             .Build();
 
                 Notification.Action Skipaction = new Notification.Action.Builder(Resource.Drawable.entry_rounded_filled,
@@ -93,14 +93,14 @@ namespace MobileDriver.Droid.Services
                 var closePendingIntent = PendingIntent.GetBroadcast(Xamarin.Forms.Forms.Context, (int)DateTime.Now.Ticks, closeIntent, PendingIntentFlags.CancelCurrent);
 
                 var resultIntent = new Intent(Forms.Context, typeof(MainActivity)).AddFlags(ActivityFlags.SingleTop | ActivityFlags.ClearTop).PutExtra("SpecialAction", (int)NotificationSpecialAction.OpenDeliveryUpdatePage).PutExtra("OrderId", OrderId).PutExtra("NotificationId", notificationId);
-                var resultPendingIntent = TaskStackBuilder.Create(Forms.Context);
-                resultPendingIntent.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));
-                resultPendingIntent.AddNextIntent(resultIntent);
-                PendingIntent resultPendingInt = resultPendingIntent.GetPendingIntent(notificationId, PendingIntentFlags.UpdateCurrent);
+                var stackBuilder = TaskStackBuilder.Create(Forms.Context);
+                stackBuilder.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));
+                stackBuilder.AddNextIntent(resultIntent);
+                PendingIntent resultPendingIntent = stackBuilder.GetPendingIntent(notificationId, PendingIntentFlags.UpdateCurrent);
 
                 // Create the action:
                 Notification.Action action = new Notification.Action.Builder(Resource.Drawable.entry_rounded_filled,
-                            "Update", resultPendingInt)
+                            "Update", resultPendingIntent)
                             .Build();
 
                 Notification.Action Skipaction = new Notification.Action.Builder(Resource.Drawable.entry_rounded_filled,
