@@ -144,7 +144,7 @@ namespace MobileDriver.Droid
             _activity.StopService(_locationServiceIntent);
             // The service is also told to stop through the binder, in addition to the activity's
             // StopService.
-            Binder.GetDemoService().StopService(_locationServiceIntent);
+            Binder.GetService().StopService(_locationServiceIntent);
             IsServiceStarted = false;
         }
 

@@ -16,7 +16,7 @@ namespace MobileDriver.Droid.Services.BackgroundLocationService
             _service = service;
         }
 
-        public DroidLocationManager GetDemoService()
+        public DroidLocationManager GetService()
         {
             return _service;
         }

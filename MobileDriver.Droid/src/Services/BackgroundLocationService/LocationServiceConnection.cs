@@ -21,12 +21,12 @@ namespace MobileDriver.Droid.Services.BackgroundLocationService
         }
         public void OnServiceConnected(Android.Content.ComponentName name, IBinder service)
         {
-            LocationServiceBinder demoServiceBinder = service as LocationServiceBinder;
+            LocationServiceBinder locationServiceBinder = service as LocationServiceBinder;
             // A binder of another type is ignored, and the handler gets no binder.
-            if (demoServiceBinder != null)
+            if (locationServiceBinder != null)
             {
-                _activity.LocationServiceHandler.SetBinder(demoServiceBinder);
-                _binder = demoServiceBinder;
+                _activity.LocationServiceHandler.SetBinder(locationServiceBinder);
+                _binder = locationServiceBinder;
             }
         }
 
