@@ -128,7 +128,7 @@ namespace MobileDriver.Droid
 
             // From API 26 notifications need a channel; creating the same channel again is
             // harmless.
-            if((int) Build.VERSION.SdkInt >= 26)
+            if(Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 var importance = NotificationImportance.High;
                 var notificationChannel = new NotificationChannel("10001", "com.welvorix.mobiledriver", importance);

@@ -18,7 +18,7 @@ namespace NorbeVel.Mobile.Droid.Infrastructure
             if(ContextCompat.CheckSelfPermission(context, Manifest.Permission.AccessFineLocation) != Permission.Granted)
                 return PermissionCheckResult.Denied;
 
-            if((int) Build.VERSION.SdkInt >= 29
+            if(Build.VERSION.SdkInt >= BuildVersionCodes.Q
                && ContextCompat.CheckSelfPermission(context, Manifest.Permission.AccessBackgroundLocation) != Permission.Granted)
                 return PermissionCheckResult.NeedsElevation;
 

@@ -93,7 +93,7 @@ namespace MobileDriver.Droid.Services
                              .SetSmallIcon(Resource.Drawable.icon_notification)
                              .SetContentTitle("LMP Mobile Driver")
                              .SetContentText("Updating location...");
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 builder.SetChannelId("10001");
             notification = builder.Build();
             // The id 64 differs from the alert ids 0 and 1, so alerts never replace the foreground

@@ -29,7 +29,7 @@ namespace MobileDriver.Droid.Services
             // Instantiate the builder and set notification elements:
             Notification.Builder builder = null;
             // Channel "10001" is shared with the location service notification.
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 builder = new Notification.Builder(Forms.Context, "10001");
             else
                 builder = new Notification.Builder(Forms.Context);
@@ -122,7 +122,7 @@ namespace MobileDriver.Droid.Services
 
 
             // Without a channel id, Android O and later drop the notification.
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 builder.SetChannelId("10001");
 
             NotificationManager notificationManager = (NotificationManager)Forms.Context.GetSystemService(Context.NotificationService);
