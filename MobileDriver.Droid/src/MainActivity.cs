@@ -14,6 +14,7 @@ using NorbeVel.Mobile.Core.Infrastructure.Notifications;
 using NorbeVel.Mobile.Droid.Infrastructure;
 using NorbeVel.Mobile.Droid.Infrastructure.UserDialogs;
 using Microsoft.AppCenter;
+using MobileDriver.Data.Entities.Common;
 using MobileDriver.Pages;
 using Xamarin.Forms;
 using AppMode = NorbeVel.Mobile.Core.Infrastructure.Environment.AppMode;
@@ -65,11 +66,11 @@ namespace MobileDriver.Droid
                         manager.Cancel(id);
                 }
 
-                if(intent.GetIntExtra("SpecialAction", 0) == 1)
+                if(intent.GetIntExtra("SpecialAction", 0) == (int) NotificationSpecialAction.UpdateUnUpdatedOFD)
                 {
                     NorbeVelApp.Navigation.PushAsync(new ViewOrdersPage(DateTime.Now));
                 }
-                else if( intent.GetIntExtra("SpecialAction", 0) == 2)
+                else if( intent.GetIntExtra("SpecialAction", 0) == (int) NotificationSpecialAction.OpenDeliveryUpdatePage)
                 {
                     // A missing OrderId falls back to 0, which still opens a details page.
                     var id = intent.GetIntExtra("OrderId", 0);
