@@ -18,7 +18,7 @@ namespace MobileDriver.Droid.Services
     [IntentFilter(new[] { DroidConstants.BackgroundLocationService })]
     public class DroidLocationManager : Service, ILocationManager
     {
-        protected Android.Locations.LocationManager LocMgr = Android.App.Application.Context.GetSystemService("location") as Android.Locations.LocationManager;
+        protected Android.Locations.LocationManager LocMgr = Android.App.Application.Context.GetSystemService(Context.LocationService) as Android.Locations.LocationManager;
         bool _isUpdateStarted = false;
         LocationServiceBinder _binder;
         int count = 0;
