@@ -62,7 +62,7 @@ namespace MobileDriver.Droid
                 if(intent.HasExtra("NotificationId"))
                 {
                     var id = intent.GetIntExtra("NotificationId", 0);
-                    if((int) Build.VERSION.SdkInt < 23 || manager.GetActiveNotifications().Any(x => x.Id == id))
+                    if(Build.VERSION.SdkInt < BuildVersionCodes.M || manager.GetActiveNotifications().Any(x => x.Id == id))
                         manager.Cancel(id);
                 }
 
@@ -121,7 +121,7 @@ namespace MobileDriver.Droid
 
             // Below API 23 permissions are granted at install, so the service is bound without
             // asking.
-            if((int) Build.VERSION.SdkInt < 23)
+            if(Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 LocationServiceHandler.StartGeolocationService();
                 return;

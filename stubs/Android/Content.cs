@@ -38,6 +38,8 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
+        JellyBean = 16,
+        M = 23,
         O = 26,
         Q = 29
     }

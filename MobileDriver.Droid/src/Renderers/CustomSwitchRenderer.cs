@@ -29,7 +29,7 @@ namespace MobileDriver.Droid.Renderers
             if (e.OldElement == null && e.NewElement != null)
             {
                 view = (CustomSwitch)Element;
-                if ((int)Build.VERSION.SdkInt >= 16)  //Jelly Bean and higher versions
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBean)  //Jelly Bean and higher versions
                 {
                     if (Control != null)
                     {
