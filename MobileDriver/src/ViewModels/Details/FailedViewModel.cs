@@ -29,12 +29,12 @@ namespace MobileDriver.ViewModels.Details
     {
         #region Private Fields
 
-        private MediaFile _imageStream;
+        private MediaFile _photo;
         private readonly int _id;
         private readonly Command _saveReasonCommand;
         private readonly Command _takePhotoCommand;
         private OrderData _order;
-        private string _selectedFailedReson;
+        private string _selectedFailedReason;
         private string _failedNote = string.Empty;
         private string _selectedItem = string.Empty;
         private List<ExceptionModel> exceptionsData;
@@ -54,7 +54,7 @@ namespace MobileDriver.ViewModels.Details
             _id = id;
             // Both commands are disabled while IsBusy is set, and Command re-checks this only when
             // CanExecute is queried.
-            _takePhotoCommand = new Command(SendPhoto, () => !IsBusy);
+            _takePhotoCommand = new Command(TakePhoto, () => !IsBusy);
             _saveReasonCommand = new Command(Submit, () => !IsBusy);
         }
 
@@ -83,7 +83,7 @@ namespace MobileDriver.ViewModels.Details
         public ICommand ClearPhoto => new Command(() =>
         {
             PictureSource = null;
-            _imageStream = null;
+            _photo = null;
             IsPictureVisible = false;
         });
 
@@ -93,10 +93,10 @@ namespace MobileDriver.ViewModels.Details
 
         public string SelectedFailedReason
         {
-            get => _selectedFailedReson;
+            get => _selectedFailedReason;
             set
             {
-                _selectedFailedReson = value;
+                _selectedFailedReason = value;
                 OnPropertyChanged(() => SelectedFailedReason);
             }
         }
@@ -129,7 +129,7 @@ namespace MobileDriver.ViewModels.Details
 
         #region Commands
 
-        private async void SendPhoto()
+        private async void TakePhoto()
         {
             await CrossMedia.Current.Initialize();
 
@@ -151,11 +151,11 @@ namespace MobileDriver.ViewModels.Details
                 return;
             }
 
-            _imageStream = file;
+            _photo = file;
 
-            // The factory is called lazily and each call opens a new stream from _imageStream.
+            // The factory is called lazily and each call opens a new stream from _photo.
             // This means the field must still hold the file when the image is drawn.
-            PictureSource = ImageSource.FromStream(() => _imageStream.GetStream());
+            PictureSource = ImageSource.FromStream(() => _photo.GetStream());
 
             if (PictureSource != null)
             {
@@ -294,9 +294,9 @@ namespace MobileDriver.ViewModels.Details
                 // Without a position fix, 0,0 is sent.
                 var position = await App.GeolocationService.GetPositionAsync(false).UnwrapOrDefaultAsync();
 
-                if (_imageStream != null)
+                if (_photo != null)
                 {
-                    using (var stream = _imageStream.GetStream())
+                    using (var stream = _photo.GetStream())
                     {
                         // An empty or unreadable photo stream ends the whole submit here, so the
                         // failure itself is not sent either.
@@ -305,10 +305,10 @@ namespace MobileDriver.ViewModels.Details
                             return;
                         }
 
-                        var bArray = await ReadPhotoAsync(_imageStream);
+                        var photoBytes = await ReadPhotoAsync(_photo);
 
                         // The raw bytes are resized with the arguments 450 and 800 before upload.
-                        var image = DependencyService.Get<NorbeVel.Mobile.Core.Services.Contracts.IImageResizer>().ResizeImage(bArray, 450, 800);
+                        var image = DependencyService.Get<NorbeVel.Mobile.Core.Services.Contracts.IImageResizer>().ResizeImage(photoBytes, 450, 800);
 
                         var enterPhotoResponse = await HttpProvider.RestClient.EnterPhoto(_id, position?.Latitude ?? 0.0, position?.Longitude ?? 0.0, image);
                         // A failed photo upload only shows a toast, and the failure report is
