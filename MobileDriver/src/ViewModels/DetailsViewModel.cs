@@ -35,7 +35,7 @@ namespace MobileDriver.ViewModels
         /// Always the first entry of the action list, so index 0 means "nothing chosen" and Submit
         /// returns without acting on it.
         /// </summary>
-        private readonly string _passAction = NorbeVelAppsResources.Please_Select;
+        private readonly string _placeholderAction = NorbeVelAppsResources.Please_Select;
 
         public DetailsViewModel(int id)
         {
@@ -177,7 +177,7 @@ namespace MobileDriver.ViewModels
                 throw new ArgumentNullException("Order value cannot be null");
             }
 
-            _orderDetails = new List<string> { _passAction };
+            _orderDetails = new List<string> { _placeholderAction };
 
             // Progress steps are offered only while the order is neither signed nor failed.
             // Returns and deliveries follow separate step chains.
@@ -583,11 +583,11 @@ namespace MobileDriver.ViewModels
                 return true;
             }
 
-            var earlyOrLateMassage = isEarly ? NorbeVelAppsResources.arrived_early : NorbeVelAppsResources.arrived_late;
+            var earlyOrLateMessage = isEarly ? NorbeVelAppsResources.arrived_early : NorbeVelAppsResources.arrived_late;
             var beforeOrAfter = isEarly ? NorbeVelAppsResources.Before.ToLowerInvariant() : NorbeVelAppsResources.After.ToLowerInvariant();
             var actionType = action == OrderDetailsEnum.DeliveryArrived ? NorbeVelAppsResources.Delivery_Arrived : NorbeVelAppsResources.Enter_Signature;
 
-            var question = string.Format(NorbeVelAppsResources.This_order_will_be_updated_as__earlyOrLateMessage___Do_you_want_to_update__actionType___beforeOrAfter__delivery_time_frame_, earlyOrLateMassage, actionType, beforeOrAfter);
+            var question = string.Format(NorbeVelAppsResources.This_order_will_be_updated_as__earlyOrLateMessage___Do_you_want_to_update__actionType___beforeOrAfter__delivery_time_frame_, earlyOrLateMessage, actionType, beforeOrAfter);
 
             return await NorbeVelApp.Toasts.ShowConfirm(question,NorbeVelAppsResources.Continue, NorbeVelAppsResources.Back);
         }

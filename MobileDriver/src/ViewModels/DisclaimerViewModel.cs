@@ -244,10 +244,10 @@ namespace MobileDriver.ViewModels
             // AddNoteCommand read it.
             _order = new OrderData();
 
-            var choice = await RestClient.GetOrderDetail(id);
+            var response = await RestClient.GetOrderDetail(id);
             // A reply without order data falls back to an empty order, so the flags checked in
             // OnLoad read as their defaults.
-            _order = choice.OrderData ?? new OrderData();
+            _order = response.OrderData ?? new OrderData();
 
             // Uses the shared resource text when the order carries no disclaimer of its own,
             // including when it holds only whitespace.

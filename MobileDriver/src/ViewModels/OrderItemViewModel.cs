@@ -88,10 +88,10 @@ namespace MobileDriver.ViewModels
             get
             {
                 var result = true;
-                var isExAndRe = Order.IsExchange && Order.IsReturn;
+                var isExchangeAndReturn = Order.IsExchange && Order.IsReturn;
                 // A failed order stays enabled only when it is both an exchange and a return;
                 // cancelled or returned orders are always disabled.
-                if ((Order.IsFailedOrder && !isExAndRe)
+                if ((Order.IsFailedOrder && !isExchangeAndReturn)
                     || Order.IsCancelled || Order.IsReturnedToStore || Order.IsReturnedToWarehouse)
                 {
                     result = false;
