@@ -36,8 +36,8 @@ namespace MobileDriver.Pages
         {
             // The result is the tapped button's text, so the cases must match these literal
             // labels.
-            var actionIdx = await DisplayActionSheet("Menu Items", "Cancel", null, new string[]{ "Settings" });
-            switch (actionIdx)
+            var action = await DisplayActionSheet("Menu Items", "Cancel", null, new string[]{ "Settings" });
+            switch (action)
             {
                 case "Cancel":
                     break;

@@ -57,28 +57,28 @@ namespace MobileDriver.Pages
             // offer the same entries.
             var menu = Settings.Instance.IsNotUpdatedApp ? new [] { NorbeVelAppsResources.Log_out, NorbeVelAppsResources.Orders, NorbeVelAppsResources.Settings} :
                 new[] { NorbeVelAppsResources.Log_out, NorbeVelAppsResources.Orders, NorbeVelAppsResources.Profile, NorbeVelAppsResources.Settings };
-            var actionIdx = await DisplayActionSheet("Menu Items", "Cancel", null, menu);
+            var action = await DisplayActionSheet("Menu Items", "Cancel", null, menu);
             // Matches the literal "Cancel" passed to DisplayActionSheet; a null result, such as
             // dismissing the sheet, falls through every branch and does nothing.
-            if (actionIdx == "Cancel")
+            if (action == "Cancel")
             {
                 return;
             }
             // Compared against the localized labels, so the culture here must be the one used when
             // the sheet was built.
-            if (actionIdx == NorbeVelAppsResources.Log_out)
+            if (action == NorbeVelAppsResources.Log_out)
             {
                 LogoutAsync();
             }
-            else if (actionIdx == NorbeVelAppsResources.Orders)
+            else if (action == NorbeVelAppsResources.Orders)
             {
                 Orders();
             }
-            else if (actionIdx == NorbeVelAppsResources.Profile)
+            else if (action == NorbeVelAppsResources.Profile)
             {
                 Profile();
             }
-            else if (actionIdx == NorbeVelAppsResources.Settings)
+            else if (action == NorbeVelAppsResources.Settings)
             {
                 SettingsStage();
             }
