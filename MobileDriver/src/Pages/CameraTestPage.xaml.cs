@@ -15,7 +15,7 @@ namespace MobileDriver.Pages
         public CameraTestPage(ImageSource source)
         {
             InitializeComponent();
-            im1.Source =source;
+            image.Source =source;
         }
     }
 
