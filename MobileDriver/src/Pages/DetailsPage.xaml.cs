@@ -59,7 +59,7 @@ namespace MobileDriver.Pages
         /// <summary>
         ///     TRUE when this picker already selected
         /// </summary>
-        private bool isInternalySeted;
+        private bool isInternallySet;
 
         /// <summary>
         ///     Choice picker

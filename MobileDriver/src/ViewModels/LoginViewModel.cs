@@ -78,7 +78,7 @@ namespace MobileDriver.ViewModels
             // The command's can-execute check reads IsBusy, but it is evaluated only when the
             // command is asked again, so changing IsBusy alone does not re-enable or disable the
             // button.
-            _loginCommand = new Command(async () => await LoginUserNewAsync(), () => !IsBusy);
+            _loginCommand = new Command(async () => await LoginUserAsync(), () => !IsBusy);
         }
 
         public string Username
@@ -153,7 +153,7 @@ namespace MobileDriver.ViewModels
        
 
 
-        private async Task LoginUserNewAsync()
+        private async Task LoginUserAsync()
         {
 
             IsBusy = true;

@@ -49,16 +49,16 @@ namespace MobileDriver.ViewModels
             SignatureButtonEnabled = true;
             // _order is loaded in InitializeAsync; until then only IsBusy decides.
             _saveCommand = new Xamarin.Forms.Command(Submit,
-                obj => !IsBusy && _order?.IsSignatureEntered != true);
+                image => !IsBusy && _order?.IsSignatureEntered != true);
         }
 
-        private async void Submit(object obj)
+        private async void Submit(object image)
         {
             IsBusy = true;
             using (NorbeVelApp.LoadingService.GetLoadingHandle())
             {
                 // Returning here still leaves the using block, but IsBusy stays true.
-                if (!(obj is Stream stream))
+                if (!(image is Stream stream))
                 {
                     return;
                 }
