@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NorbeVel.Mobile.Core.Infrastructure.Controls;
+using MobileDriver.Infrastructure.Helpers;
 using MobileDriver.Pages.Base;
 using MobileDriver.ViewModels;
 using Xamarin.Forms;
@@ -77,7 +78,7 @@ namespace MobileDriver.Pages
 
             var notificationSwitch = new CustomSwitch { VerticalOptions = LayoutOptions.Center };
             notificationSwitch.SetBinding(Switch.IsToggledProperty, "IsNotificate", BindingMode.TwoWay);
-            notificationSwitch.SetValue(CustomSwitch.SwitchOnColorProperty, Color.FromHex("#2B6292"));
+            notificationSwitch.SetValue(CustomSwitch.SwitchOnColorProperty, Constants.Blue);
             notificationSwitch.SetValue(CustomSwitch.SwitchThumbColorProperty, Color.White);
             AddToGrid(grid, notificationSwitch, 12, 1, 1);
 

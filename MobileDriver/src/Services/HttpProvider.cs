@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using MobileDriver.Infrastructure.Helpers;
 using MobileDriver.Services.Http;
 using NorbeVel.Mobile.Core;
 using NorbeVel.Mobile.Core.Resources;
@@ -60,7 +61,7 @@ namespace MobileDriver.Services
                 // The session is sent as MobileRestClient sends it, so the password update is
                 // accepted.
                 if (App.UserService?.UserIdentity.IsLoggedIn == true)
-                    request.Headers.Add("sessionuid", App.UserService.UserIdentity.SessionUid);
+                    request.Headers.Add(Constants.TokenHeaderName, App.UserService.UserIdentity.SessionUid);
                 try
                 {
                     return await base.SendAsync(request, cancellationToken);

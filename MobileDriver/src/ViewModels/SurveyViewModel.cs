@@ -305,11 +305,11 @@ namespace MobileDriver.ViewModels
             // so the old answer controls stay on screen.
             switch (_surveyQuestionResponseType)
             {
-                case "Boolean":
+                case SurveyQuestionData.YesNoResponseType:
                     IsYesNoGroupVisible = true;
                     IsStarsGroupVisible = false;
                     break;
-                case "Numeric":
+                case SurveyQuestionData.RateResponseType:
                     IsYesNoGroupVisible = false;
                     IsStarsGroupVisible = true;
                     break;
