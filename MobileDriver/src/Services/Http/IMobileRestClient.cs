@@ -66,18 +66,11 @@ namespace MobileDriver.Services.Http
         /// </summary>
         Task<OrderDataResponse<TDataType>> GetOrderData<TDataType>(int orderID, string apiName);
 
-        /// <summary>
-        /// "longtitude" is spelled this way in the parameter name; callers using named arguments
-        /// must match it.
-        /// </summary>
-        Task<BaseResponse> UpdateGpsLocation(double latitude, double longtitude, double accuracy);
+        Task<BaseResponse> UpdateGpsLocation(double latitude, double longitude, double accuracy);
 
         Task<BaseResponse> EnterSignature(int orderId, string customerName, double lat, double lng, byte[] signature, string menuAction);
 
-        /// <summary>
-        /// The image parameter is named signature but carries the photo bytes.
-        /// </summary>
-        Task<BaseResponse> EnterPhoto(int orderId, double lat, double lng, byte[] signature);
+        Task<BaseResponse> EnterPhoto(int orderId, double lat, double lng, byte[] photo);
 
         Task<BaseResponse> EnterProofOfDelivery(int orderId, string customerName, double lat, double lng, byte[] proof);
 

@@ -82,8 +82,8 @@ namespace MobileDriver.Services.Http
 			// Spaces are removed from the version so the host identifier has none, e.g. device
 			// "abc", Android, version "1.2 b" gives "abc-And-NorbeVelDriver1.2b".
 			string hostId = $"{deviceId}-{osId}-NorbeVelDriver{version.Replace(" ", "")}";
-			string latLngApi = GetLatitudeForApi(position);
-			string longLngApi = GetLongitudeForApi(position);
+			string latitudeForApi = GetLatitudeForApi(position);
+			string longitudeForApi = GetLongitudeForApi(position);
 			var content = new FormUrlEncodedContent(new[]
 			{
 				new System.Collections.Generic.KeyValuePair<string, string>("UserName", username),
@@ -91,8 +91,8 @@ namespace MobileDriver.Services.Http
 				new System.Collections.Generic.KeyValuePair<string, string>("NetworkAddress", ipAddress),
 				new System.Collections.Generic.KeyValuePair<string, string>("HostIdentifier", hostId),
 				new System.Collections.Generic.KeyValuePair<string, string>("UserRoleName", "MobileDriver"),
-				new System.Collections.Generic.KeyValuePair<string, string>("Latitude", latLngApi),
-				new System.Collections.Generic.KeyValuePair<string, string>("Longtitude", longLngApi)
+				new System.Collections.Generic.KeyValuePair<string, string>("Latitude", latitudeForApi),
+				new System.Collections.Generic.KeyValuePair<string, string>("Longtitude", longitudeForApi)
 			});
 
 			var response = await PostAsync("api/Authorization", content);
@@ -145,13 +145,13 @@ namespace MobileDriver.Services.Http
 
 			if (response.IsSuccessStatusCode)
 			{
-				var countryData = await JsonDeserializeService
+				var stateProvinceData = await JsonDeserializeService
 					.DeserializeAsync<System.Collections.Generic.List<StateProvinceData>>(await response.Content.ReadAsStringAsync());
 
 				return new StateProvinceDataResponse
 				{
 					StatusCode = HttpStatusCode.OK,
-					Data = countryData
+					Data = stateProvinceData
 				};
 			}
 			else
@@ -295,12 +295,12 @@ namespace MobileDriver.Services.Http
 
 		public async Task<OrderInfoResponse> GetOrderDetail(int orderId)
 		{
-			var getOrerFullInfoResponse = await GetAsync($"api/GetOrderDetail?orderId={orderId}");
+			var getOrderFullInfoResponse = await GetAsync($"api/GetOrderDetail?orderId={orderId}");
 
-			if (getOrerFullInfoResponse.IsSuccessStatusCode)
+			if (getOrderFullInfoResponse.IsSuccessStatusCode)
 			{
 				var orderDetail = await JsonDeserializeService
-					.DeserializeAsync<OrderData>(await getOrerFullInfoResponse.Content.ReadAsStringAsync());
+					.DeserializeAsync<OrderData>(await getOrderFullInfoResponse.Content.ReadAsStringAsync());
 
 				return new OrderInfoResponse
 				{
@@ -312,7 +312,7 @@ namespace MobileDriver.Services.Http
 			{
 				return new OrderInfoResponse
 				{
-					StatusCode = getOrerFullInfoResponse.StatusCode
+					StatusCode = getOrderFullInfoResponse.StatusCode
 				};
 			}
 		}
@@ -500,13 +500,13 @@ namespace MobileDriver.Services.Http
 
 			if (response.IsSuccessStatusCode)
 			{
-				System.Collections.Generic.List<TDataType> orderNotes = await JsonDeserializeService
+				System.Collections.Generic.List<TDataType> orderData = await JsonDeserializeService
 					.DeserializeAsync<System.Collections.Generic.List<TDataType>>(await response.Content.ReadAsStringAsync());
 
 				return new OrderDataResponse<TDataType>
 				{
 					StatusCode = HttpStatusCode.OK,
-					Data = orderNotes
+					Data = orderData
 				};
 			}
 			else
@@ -520,10 +520,10 @@ namespace MobileDriver.Services.Http
 
 		#endregion
 
-		public async Task<BaseResponse> UpdateGpsLocation(double latitude, double longtitude, double accuracy)
+		public async Task<BaseResponse> UpdateGpsLocation(double latitude, double longitude, double accuracy)
 		{
 			var latString = latitude.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
-			var lngString = longtitude.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
+			var lngString = longitude.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
 
 			// Positions are compared as formatted strings, so a fix that formats the same as the
 			// last one sent is skipped and returns a BaseResponse with no status set, not OK.
@@ -571,13 +571,13 @@ namespace MobileDriver.Services.Http
 			var lngString = lng.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
 			// An empty or null menu action falls back to SignatureEntered, so the caller can
 			// record the signature under another update type.
-			var station = !string.IsNullOrEmpty(menuAction) ? menuAction : OrderStatusEnum.SignatureEntered.ToString("G");
+			var updateType = !string.IsNullOrEmpty(menuAction) ? menuAction : OrderStatusEnum.SignatureEntered.ToString("G");
 
 			var content = new MultipartFormDataContent();
 			foreach (var param in new System.Collections.Generic.KeyValuePair<string, string>[]
 				{
 					new System.Collections.Generic.KeyValuePair<string, string>("OrderId", orderId.ToString()),
-					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", station),
+					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", updateType),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateTextValue", customerName),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateNumericValue", "0.0"),
 					new System.Collections.Generic.KeyValuePair<string, string>("Longitude", lngString),
@@ -617,17 +617,17 @@ namespace MobileDriver.Services.Http
 			}
 		}
 
-		public async Task<BaseResponse> EnterPhoto(int orderId, double lat, double lng, byte[] signature)
+		public async Task<BaseResponse> EnterPhoto(int orderId, double lat, double lng, byte[] photo)
 		{
 			var latString = lat.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
 			var lngString = lng.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
-			var station = OrderStatusEnum.PhotoSent.ToString("G");
+			var updateType = OrderStatusEnum.PhotoSent.ToString("G");
 
 			var content = new MultipartFormDataContent();
 			foreach (var param in new System.Collections.Generic.KeyValuePair<string, string>[]
 				{
 					new System.Collections.Generic.KeyValuePair<string, string>("OrderId", orderId.ToString()),
-					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", station),
+					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", updateType),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateNumericValue", "0.0"),
 					new System.Collections.Generic.KeyValuePair<string, string>("Longitude", lngString),
 					new System.Collections.Generic.KeyValuePair<string, string>("Latitude", latString),
@@ -641,9 +641,9 @@ namespace MobileDriver.Services.Http
 
 			// The photo is posted as photo.png with type image/png regardless of the actual image
 			// format.
-			if (signature != null)
+			if (photo != null)
 			{
-				content.Add(CreateFileContent(new MemoryStream(signature), "Photo", "photo.png", "image/png"));
+				content.Add(CreateFileContent(new MemoryStream(photo), "Photo", "photo.png", "image/png"));
 			}
 
 			var response = await PostAsync("api/EnterPhoto", content);
@@ -671,13 +671,13 @@ namespace MobileDriver.Services.Http
 			customerName ??= "";
 			var latString = lat.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
 			var lngString = lng.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
-			var station = OrderStatusEnum.ProofOfDeliverySubmitted.ToString("G");
+			var updateType = OrderStatusEnum.ProofOfDeliverySubmitted.ToString("G");
 
 			var content = new MultipartFormDataContent();
 			foreach (var param in new System.Collections.Generic.KeyValuePair<string, string>[]
 				{
 					new System.Collections.Generic.KeyValuePair<string, string>("OrderId", orderId.ToString()),
-					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", station),
+					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", updateType),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateTextValue", customerName),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateNumericValue", "0.0"),
 					new System.Collections.Generic.KeyValuePair<string, string>("Longitude", lngString),
@@ -795,13 +795,13 @@ namespace MobileDriver.Services.Http
 		/// appear quoted in Content-Disposition. The stream is owned by the content and is read
 		/// when the request is sent.
 		/// </summary>
-		private StreamContent CreateFileContent(Stream stream, string parametrName, string fileName, string contentType)
+		private StreamContent CreateFileContent(Stream stream, string parameterName, string fileName, string contentType)
 		{
 			var fileContent = new StreamContent(stream);
 			fileContent.Headers.ContentDisposition =
 				new ContentDispositionHeaderValue("form-data")
 				{
-					Name = "\"" + parametrName + "\"",
+					Name = "\"" + parameterName + "\"",
 					FileName = "\"" + fileName + "\""
 				};
 			fileContent.Headers.ContentType = new MediaTypeHeaderValue(contentType);
