@@ -598,7 +598,6 @@ namespace MobileDriver.Services.Http
 				content.Add(CreateFileContent(new MemoryStream(signature), "Signature", "signature.png", "image/png"));
 			}
 
-			var signatureControl = new Image();
 			var response = await PostAsync("api/SaveSignature", content);
 
 			if (response.IsSuccessStatusCode)
@@ -842,9 +841,8 @@ namespace MobileDriver.Services.Http
 			{
 				return new HttpResponseMessage(HttpStatusCode.RequestTimeout);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string x = ex.Message;
 				return new HttpResponseMessage(HttpStatusCode.RequestTimeout);
 			}
 		}
@@ -881,9 +879,8 @@ namespace MobileDriver.Services.Http
 			{
 				return new HttpResponseMessage(HttpStatusCode.RequestTimeout);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string x = ex.Message;
 				return new HttpResponseMessage(HttpStatusCode.RequestTimeout);
 			}
 		}
