@@ -95,7 +95,7 @@ namespace MobileDriver.Services.Http
 				new System.Collections.Generic.KeyValuePair<string, string>("Longtitude", longitudeForApi)
 			});
 
-			var response = await PostAsync("api/Authorization", content);
+			var response = await PostAsync(ApiConsts.Authorization, content);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -118,7 +118,7 @@ namespace MobileDriver.Services.Http
 
 		public async Task<CountryDataResponse> GetCountryCodes()
 		{
-			var response = await GetAsync("api/GetCountries");
+			var response = await GetAsync(ApiConsts.GetCountries);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -141,7 +141,7 @@ namespace MobileDriver.Services.Http
 
 		public async Task<StateProvinceDataResponse> GetStatesAndProvinces()
 		{
-			var response = await GetAsync("api/GetStateProvs");
+			var response = await GetAsync(ApiConsts.GetStateProvs);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -165,7 +165,7 @@ namespace MobileDriver.Services.Http
 
 		public async Task<UserProfileResponse> GetUserProfile()
 		{
-			var response = await GetAsync("api/GetUserProfile");
+			var response = await GetAsync(ApiConsts.GetUserProfile);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -192,7 +192,7 @@ namespace MobileDriver.Services.Http
 		public async Task<UserProfileResponse> UpdateUserProfile(UserProfileData data)
 		{
 			var content = new JsonContent(data);
-			var response = await PostAsync("api/UserProfileUpdate", content);
+			var response = await PostAsync(ApiConsts.UserProfileUpdate, content);
 
 			return new UserProfileResponse
 			{
@@ -203,7 +203,7 @@ namespace MobileDriver.Services.Http
 		public async Task<UserProfileResponse> UpdateTermsAgreed(bool isAgreed)
 		{
 			var content = new JsonContent(isAgreed);
-			var response = await PostAsync("api/UpdateHasTermsAgreed", content);
+			var response = await PostAsync(ApiConsts.UpdateHasTermsAgreed, content);
 
 			return new UserProfileResponse
 			{
@@ -219,7 +219,7 @@ namespace MobileDriver.Services.Http
 			// bytes hold.
 			formData.Add(CreateFileContent(new MemoryStream(imageData), "Photo", $"{Guid.NewGuid()}.jpg", "image/jpg"));
 
-			var response = await PostAsync("api/UploadUserImage", formData);
+			var response = await PostAsync(ApiConsts.UploadUserImage, formData);
 			if (response.IsSuccessStatusCode)
 			{
 				return new BaseResponse
@@ -369,7 +369,7 @@ namespace MobileDriver.Services.Http
 		{
 			var surveyQuestionUpdate = new JsonContent(data);
 
-			var surveyQuestionUpdateResponse = await PostAsync("api/SurveyQuestionUpdate", surveyQuestionUpdate);
+			var surveyQuestionUpdateResponse = await PostAsync(ApiConsts.SurveyQuestionUpdate, surveyQuestionUpdate);
 			if (surveyQuestionUpdateResponse.IsSuccessStatusCode)
 			{
 				return new BaseResponse
@@ -417,7 +417,7 @@ namespace MobileDriver.Services.Http
 				.ApplyIf(App.UserService.UserIdentity.IsLoggedIn,
 					x => { return x.AppendOne(new System.Collections.Generic.KeyValuePair<string, string>("SessionUid", App.UserService.UserIdentity.SessionUid)); }));
 
-			var apiResponse = await PostAsync("api/OrderStatusUpdate", content);
+			var apiResponse = await PostAsync(ApiConsts.OrderStatusUpdate, content);
 
 			if (apiResponse.IsSuccessStatusCode)
 			{
@@ -452,7 +452,7 @@ namespace MobileDriver.Services.Http
 				.ApplyIf(App.UserService.UserIdentity.IsLoggedIn,
 					x => { return x.AppendOne(new System.Collections.Generic.KeyValuePair<string, string>("SessionUid", App.UserService.UserIdentity.SessionUid)); }));
 
-			var apiResponse = await PostAsync("api/OrderStatusUpdate", content);
+			var apiResponse = await PostAsync(ApiConsts.OrderStatusUpdate, content);
 
 			if (apiResponse.IsSuccessStatusCode)
 			{
@@ -472,22 +472,22 @@ namespace MobileDriver.Services.Http
 
 		public async Task<OrderDataResponse<OrderNoteData>> GetOrderNotes(int orderId)
 		{
-			return await GetOrderData<OrderNoteData>(orderId, "api/GetOrderNotes");
+			return await GetOrderData<OrderNoteData>(orderId, ApiConsts.GetOrderNotes);
 		}
 
 		public async Task<OrderDataResponse<OrderCallData>> GetOrderCalls(int orderId)
 		{
-			return await GetOrderData<OrderCallData>(orderId, "api/GetOrderCalls");
+			return await GetOrderData<OrderCallData>(orderId, ApiConsts.GetOrderCalls);
 		}
 
 		public async Task<OrderDataResponse<OrderServiceItemsData>> GetOrderServiceItems(int orderID)
 		{
-			return await GetOrderData<OrderServiceItemsData>(orderID, "api/GetAssemblyServiceItems");
+			return await GetOrderData<OrderServiceItemsData>(orderID, ApiConsts.GetAssemblyServiceItems);
 		}
 
 		public async Task<OrderDataResponse<OrderAttachmentData>> GetOrderAttachments(int orderID)
 		{
-			return await GetOrderData<OrderAttachmentData>(orderID, "api/GetAttachments");
+			return await GetOrderData<OrderAttachmentData>(orderID, ApiConsts.GetAttachments);
 		}
 
 		/// <summary>
@@ -544,7 +544,7 @@ namespace MobileDriver.Services.Http
 				.ApplyIf(App.UserService.UserIdentity.IsLoggedIn,
 					x => { return x.AppendOne(new System.Collections.Generic.KeyValuePair<string, string>("SessionUid", App.UserService.UserIdentity.SessionUid)); }));
 
-			var response = await PostAsync("api/Gps", content);
+			var response = await PostAsync(ApiConsts.Gps, content);
 			// The last position is recorded after the post whatever its status, so a failed send
 			// of the same point is not tried again until the driver moves.
 			LastLatLng = latString + ":" + lngString;
@@ -598,7 +598,7 @@ namespace MobileDriver.Services.Http
 				content.Add(CreateFileContent(new MemoryStream(signature), "Signature", "signature.png", "image/png"));
 			}
 
-			var response = await PostAsync("api/SaveSignature", content);
+			var response = await PostAsync(ApiConsts.SaveSignature, content);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -645,7 +645,7 @@ namespace MobileDriver.Services.Http
 				content.Add(CreateFileContent(new MemoryStream(photo), "Photo", "photo.png", "image/png"));
 			}
 
-			var response = await PostAsync("api/EnterPhoto", content);
+			var response = await PostAsync(ApiConsts.EnterPhoto, content);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -694,7 +694,7 @@ namespace MobileDriver.Services.Http
 				content.Add(CreateFileContent(new MemoryStream(proof), "Photo", "photo.png", "image/png"));
 			}
 
-			var response = await PostAsync("api/UploadProofOfDelivery", content);
+			var response = await PostAsync(ApiConsts.UploadProofOfDelivery, content);
 
 			// A 409 Conflict from the upload is reported to callers as OK, so a proof of delivery
 			// the server already holds counts as delivered and is not retried as a failure.
@@ -741,7 +741,7 @@ namespace MobileDriver.Services.Http
 
 		public async Task<AppVersionInfoResponse> GetAppVersionInfo()
 		{
-			var response = await GetAsync("api/GetMobileDriverAppVersionInfo");
+			var response = await GetAsync(ApiConsts.GetMobileDriverAppVersionInfo);
 
 			if (response.IsSuccessStatusCode)
 			{
