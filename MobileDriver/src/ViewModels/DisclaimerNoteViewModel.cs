@@ -50,8 +50,6 @@ namespace MobileDriver.ViewModels
         public DisclaimerNoteViewModel(OrderData orderData, IMobileRestClient mobileRestClient, IGeolocationService geolocationService)
         {
             _orderData = orderData;
-            _restClient = HttpProvider.RestClient;
-            // The injected client replaces the default assigned on the line above.
             _restClient = mobileRestClient;
             _geolocationService = geolocationService;
 
@@ -96,7 +94,7 @@ namespace MobileDriver.ViewModels
         {
             // The customer's note is appended after the count. A null note leaves a trailing
             // space.
-            return $"Customer received {deliveredPackages.ToString()} of {totalPackages.ToString()} packages. {note}";
+            return $"Customer received {deliveredPackages} of {totalPackages} packages. {note}";
         }
 
         private string _note;
