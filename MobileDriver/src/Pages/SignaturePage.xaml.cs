@@ -25,7 +25,7 @@ namespace MobileDriver.Pages
             this.BindingContext = _viewModel;
         }
 
-        async void ButtonClick(object s, EventArgs e)
+        async void ButtonClick(object sender, EventArgs e)
         {
             var view = ((SignaturePadView)Content.FindByName("signaturePad"));
             
