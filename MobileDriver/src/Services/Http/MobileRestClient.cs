@@ -82,8 +82,8 @@ namespace MobileDriver.Services.Http
 			// Spaces are removed from the version so the host identifier has none, e.g. device
 			// "abc", Android, version "1.2 b" gives "abc-And-NorbeVelDriver1.2b".
 			string hostId = $"{deviceId}-{osId}-NorbeVelDriver{version.Replace(" ", "")}";
-			string latLngApi = GetLatitudeForApi(position);
-			string longLngApi = GetLongitudeForApi(position);
+			string latitudeForApi = GetLatitudeForApi(position);
+			string longitudeForApi = GetLongitudeForApi(position);
 			var content = new FormUrlEncodedContent(new[]
 			{
 				new System.Collections.Generic.KeyValuePair<string, string>("UserName", username),
@@ -91,11 +91,11 @@ namespace MobileDriver.Services.Http
 				new System.Collections.Generic.KeyValuePair<string, string>("NetworkAddress", ipAddress),
 				new System.Collections.Generic.KeyValuePair<string, string>("HostIdentifier", hostId),
 				new System.Collections.Generic.KeyValuePair<string, string>("UserRoleName", "MobileDriver"),
-				new System.Collections.Generic.KeyValuePair<string, string>("Latitude", latLngApi),
-				new System.Collections.Generic.KeyValuePair<string, string>("Longtitude", longLngApi)
+				new System.Collections.Generic.KeyValuePair<string, string>("Latitude", latitudeForApi),
+				new System.Collections.Generic.KeyValuePair<string, string>("Longtitude", longitudeForApi)
 			});
 
-			var response = await PostAsync("api/Authorization", content);
+			var response = await PostAsync(ApiConsts.Authorization, content);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -118,7 +118,7 @@ namespace MobileDriver.Services.Http
 
 		public async Task<CountryDataResponse> GetCountryCodes()
 		{
-			var response = await GetAsync("api/GetCountries");
+			var response = await GetAsync(ApiConsts.GetCountries);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -141,17 +141,17 @@ namespace MobileDriver.Services.Http
 
 		public async Task<StateProvinceDataResponse> GetStatesAndProvinces()
 		{
-			var response = await GetAsync("api/GetStateProvs");
+			var response = await GetAsync(ApiConsts.GetStateProvs);
 
 			if (response.IsSuccessStatusCode)
 			{
-				var countryData = await JsonDeserializeService
+				var stateProvinceData = await JsonDeserializeService
 					.DeserializeAsync<System.Collections.Generic.List<StateProvinceData>>(await response.Content.ReadAsStringAsync());
 
 				return new StateProvinceDataResponse
 				{
 					StatusCode = HttpStatusCode.OK,
-					Data = countryData
+					Data = stateProvinceData
 				};
 			}
 			else
@@ -165,7 +165,7 @@ namespace MobileDriver.Services.Http
 
 		public async Task<UserProfileResponse> GetUserProfile()
 		{
-			var response = await GetAsync("api/GetUserProfile");
+			var response = await GetAsync(ApiConsts.GetUserProfile);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -192,7 +192,7 @@ namespace MobileDriver.Services.Http
 		public async Task<UserProfileResponse> UpdateUserProfile(UserProfileData data)
 		{
 			var content = new JsonContent(data);
-			var response = await PostAsync("api/UserProfileUpdate", content);
+			var response = await PostAsync(ApiConsts.UserProfileUpdate, content);
 
 			return new UserProfileResponse
 			{
@@ -203,7 +203,7 @@ namespace MobileDriver.Services.Http
 		public async Task<UserProfileResponse> UpdateTermsAgreed(bool isAgreed)
 		{
 			var content = new JsonContent(isAgreed);
-			var response = await PostAsync("api/UpdateHasTermsAgreed", content);
+			var response = await PostAsync(ApiConsts.UpdateHasTermsAgreed, content);
 
 			return new UserProfileResponse
 			{
@@ -219,7 +219,7 @@ namespace MobileDriver.Services.Http
 			// bytes hold.
 			formData.Add(CreateFileContent(new MemoryStream(imageData), "Photo", $"{Guid.NewGuid()}.jpg", "image/jpg"));
 
-			var response = await PostAsync("api/UploadUserImage", formData);
+			var response = await PostAsync(ApiConsts.UploadUserImage, formData);
 			if (response.IsSuccessStatusCode)
 			{
 				return new BaseResponse
@@ -295,12 +295,12 @@ namespace MobileDriver.Services.Http
 
 		public async Task<OrderInfoResponse> GetOrderDetail(int orderId)
 		{
-			var getOrerFullInfoResponse = await GetAsync($"api/GetOrderDetail?orderId={orderId}");
+			var getOrderFullInfoResponse = await GetAsync($"api/GetOrderDetail?orderId={orderId}");
 
-			if (getOrerFullInfoResponse.IsSuccessStatusCode)
+			if (getOrderFullInfoResponse.IsSuccessStatusCode)
 			{
 				var orderDetail = await JsonDeserializeService
-					.DeserializeAsync<OrderData>(await getOrerFullInfoResponse.Content.ReadAsStringAsync());
+					.DeserializeAsync<OrderData>(await getOrderFullInfoResponse.Content.ReadAsStringAsync());
 
 				return new OrderInfoResponse
 				{
@@ -312,7 +312,7 @@ namespace MobileDriver.Services.Http
 			{
 				return new OrderInfoResponse
 				{
-					StatusCode = getOrerFullInfoResponse.StatusCode
+					StatusCode = getOrderFullInfoResponse.StatusCode
 				};
 			}
 		}
@@ -369,7 +369,7 @@ namespace MobileDriver.Services.Http
 		{
 			var surveyQuestionUpdate = new JsonContent(data);
 
-			var surveyQuestionUpdateResponse = await PostAsync("api/SurveyQuestionUpdate", surveyQuestionUpdate);
+			var surveyQuestionUpdateResponse = await PostAsync(ApiConsts.SurveyQuestionUpdate, surveyQuestionUpdate);
 			if (surveyQuestionUpdateResponse.IsSuccessStatusCode)
 			{
 				return new BaseResponse
@@ -417,7 +417,7 @@ namespace MobileDriver.Services.Http
 				.ApplyIf(App.UserService.UserIdentity.IsLoggedIn,
 					x => { return x.AppendOne(new System.Collections.Generic.KeyValuePair<string, string>("SessionUid", App.UserService.UserIdentity.SessionUid)); }));
 
-			var apiResponse = await PostAsync("api/OrderStatusUpdate", content);
+			var apiResponse = await PostAsync(ApiConsts.OrderStatusUpdate, content);
 
 			if (apiResponse.IsSuccessStatusCode)
 			{
@@ -452,7 +452,7 @@ namespace MobileDriver.Services.Http
 				.ApplyIf(App.UserService.UserIdentity.IsLoggedIn,
 					x => { return x.AppendOne(new System.Collections.Generic.KeyValuePair<string, string>("SessionUid", App.UserService.UserIdentity.SessionUid)); }));
 
-			var apiResponse = await PostAsync("api/OrderStatusUpdate", content);
+			var apiResponse = await PostAsync(ApiConsts.OrderStatusUpdate, content);
 
 			if (apiResponse.IsSuccessStatusCode)
 			{
@@ -472,22 +472,22 @@ namespace MobileDriver.Services.Http
 
 		public async Task<OrderDataResponse<OrderNoteData>> GetOrderNotes(int orderId)
 		{
-			return await GetOrderData<OrderNoteData>(orderId, "api/GetOrderNotes");
+			return await GetOrderData<OrderNoteData>(orderId, ApiConsts.GetOrderNotes);
 		}
 
 		public async Task<OrderDataResponse<OrderCallData>> GetOrderCalls(int orderId)
 		{
-			return await GetOrderData<OrderCallData>(orderId, "api/GetOrderCalls");
+			return await GetOrderData<OrderCallData>(orderId, ApiConsts.GetOrderCalls);
 		}
 
 		public async Task<OrderDataResponse<OrderServiceItemsData>> GetOrderServiceItems(int orderID)
 		{
-			return await GetOrderData<OrderServiceItemsData>(orderID, "api/GetAssemblyServiceItems");
+			return await GetOrderData<OrderServiceItemsData>(orderID, ApiConsts.GetAssemblyServiceItems);
 		}
 
 		public async Task<OrderDataResponse<OrderAttachmentData>> GetOrderAttachments(int orderID)
 		{
-			return await GetOrderData<OrderAttachmentData>(orderID, "api/GetAttachments");
+			return await GetOrderData<OrderAttachmentData>(orderID, ApiConsts.GetAttachments);
 		}
 
 		/// <summary>
@@ -500,13 +500,13 @@ namespace MobileDriver.Services.Http
 
 			if (response.IsSuccessStatusCode)
 			{
-				System.Collections.Generic.List<TDataType> orderNotes = await JsonDeserializeService
+				System.Collections.Generic.List<TDataType> orderData = await JsonDeserializeService
 					.DeserializeAsync<System.Collections.Generic.List<TDataType>>(await response.Content.ReadAsStringAsync());
 
 				return new OrderDataResponse<TDataType>
 				{
 					StatusCode = HttpStatusCode.OK,
-					Data = orderNotes
+					Data = orderData
 				};
 			}
 			else
@@ -520,10 +520,10 @@ namespace MobileDriver.Services.Http
 
 		#endregion
 
-		public async Task<BaseResponse> UpdateGpsLocation(double latitude, double longtitude, double accuracy)
+		public async Task<BaseResponse> UpdateGpsLocation(double latitude, double longitude, double accuracy)
 		{
 			var latString = latitude.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
-			var lngString = longtitude.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
+			var lngString = longitude.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
 
 			// Positions are compared as formatted strings, so a fix that formats the same as the
 			// last one sent is skipped and returns a BaseResponse with no status set, not OK.
@@ -544,7 +544,7 @@ namespace MobileDriver.Services.Http
 				.ApplyIf(App.UserService.UserIdentity.IsLoggedIn,
 					x => { return x.AppendOne(new System.Collections.Generic.KeyValuePair<string, string>("SessionUid", App.UserService.UserIdentity.SessionUid)); }));
 
-			var response = await PostAsync("api/Gps", content);
+			var response = await PostAsync(ApiConsts.Gps, content);
 			// The last position is recorded after the post whatever its status, so a failed send
 			// of the same point is not tried again until the driver moves.
 			LastLatLng = latString + ":" + lngString;
@@ -571,13 +571,13 @@ namespace MobileDriver.Services.Http
 			var lngString = lng.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
 			// An empty or null menu action falls back to SignatureEntered, so the caller can
 			// record the signature under another update type.
-			var station = !string.IsNullOrEmpty(menuAction) ? menuAction : OrderStatusEnum.SignatureEntered.ToString("G");
+			var updateType = !string.IsNullOrEmpty(menuAction) ? menuAction : OrderStatusEnum.SignatureEntered.ToString("G");
 
 			var content = new MultipartFormDataContent();
 			foreach (var param in new System.Collections.Generic.KeyValuePair<string, string>[]
 				{
 					new System.Collections.Generic.KeyValuePair<string, string>("OrderId", orderId.ToString()),
-					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", station),
+					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", updateType),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateTextValue", customerName),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateNumericValue", "0.0"),
 					new System.Collections.Generic.KeyValuePair<string, string>("Longitude", lngString),
@@ -598,8 +598,7 @@ namespace MobileDriver.Services.Http
 				content.Add(CreateFileContent(new MemoryStream(signature), "Signature", "signature.png", "image/png"));
 			}
 
-			var signatureControl = new Image();
-			var response = await PostAsync("api/SaveSignature", content);
+			var response = await PostAsync(ApiConsts.SaveSignature, content);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -617,17 +616,17 @@ namespace MobileDriver.Services.Http
 			}
 		}
 
-		public async Task<BaseResponse> EnterPhoto(int orderId, double lat, double lng, byte[] signature)
+		public async Task<BaseResponse> EnterPhoto(int orderId, double lat, double lng, byte[] photo)
 		{
 			var latString = lat.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
 			var lngString = lng.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
-			var station = OrderStatusEnum.PhotoSent.ToString("G");
+			var updateType = OrderStatusEnum.PhotoSent.ToString("G");
 
 			var content = new MultipartFormDataContent();
 			foreach (var param in new System.Collections.Generic.KeyValuePair<string, string>[]
 				{
 					new System.Collections.Generic.KeyValuePair<string, string>("OrderId", orderId.ToString()),
-					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", station),
+					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", updateType),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateNumericValue", "0.0"),
 					new System.Collections.Generic.KeyValuePair<string, string>("Longitude", lngString),
 					new System.Collections.Generic.KeyValuePair<string, string>("Latitude", latString),
@@ -641,12 +640,12 @@ namespace MobileDriver.Services.Http
 
 			// The photo is posted as photo.png with type image/png regardless of the actual image
 			// format.
-			if (signature != null)
+			if (photo != null)
 			{
-				content.Add(CreateFileContent(new MemoryStream(signature), "Photo", "photo.png", "image/png"));
+				content.Add(CreateFileContent(new MemoryStream(photo), "Photo", "photo.png", "image/png"));
 			}
 
-			var response = await PostAsync("api/EnterPhoto", content);
+			var response = await PostAsync(ApiConsts.EnterPhoto, content);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -671,13 +670,13 @@ namespace MobileDriver.Services.Http
 			customerName ??= "";
 			var latString = lat.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
 			var lngString = lng.ToString(new System.Globalization.CultureInfo(Constants.DefaultCulture));
-			var station = OrderStatusEnum.ProofOfDeliverySubmitted.ToString("G");
+			var updateType = OrderStatusEnum.ProofOfDeliverySubmitted.ToString("G");
 
 			var content = new MultipartFormDataContent();
 			foreach (var param in new System.Collections.Generic.KeyValuePair<string, string>[]
 				{
 					new System.Collections.Generic.KeyValuePair<string, string>("OrderId", orderId.ToString()),
-					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", station),
+					new System.Collections.Generic.KeyValuePair<string, string>("UpdateType", updateType),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateTextValue", customerName),
 					new System.Collections.Generic.KeyValuePair<string, string>("UpdateNumericValue", "0.0"),
 					new System.Collections.Generic.KeyValuePair<string, string>("Longitude", lngString),
@@ -695,7 +694,7 @@ namespace MobileDriver.Services.Http
 				content.Add(CreateFileContent(new MemoryStream(proof), "Photo", "photo.png", "image/png"));
 			}
 
-			var response = await PostAsync("api/UploadProofOfDelivery", content);
+			var response = await PostAsync(ApiConsts.UploadProofOfDelivery, content);
 
 			// A 409 Conflict from the upload is reported to callers as OK, so a proof of delivery
 			// the server already holds counts as delivered and is not retried as a failure.
@@ -742,7 +741,7 @@ namespace MobileDriver.Services.Http
 
 		public async Task<AppVersionInfoResponse> GetAppVersionInfo()
 		{
-			var response = await GetAsync("api/GetMobileDriverAppVersionInfo");
+			var response = await GetAsync(ApiConsts.GetMobileDriverAppVersionInfo);
 
 			if (response.IsSuccessStatusCode)
 			{
@@ -795,13 +794,13 @@ namespace MobileDriver.Services.Http
 		/// appear quoted in Content-Disposition. The stream is owned by the content and is read
 		/// when the request is sent.
 		/// </summary>
-		private StreamContent CreateFileContent(Stream stream, string parametrName, string fileName, string contentType)
+		private StreamContent CreateFileContent(Stream stream, string parameterName, string fileName, string contentType)
 		{
 			var fileContent = new StreamContent(stream);
 			fileContent.Headers.ContentDisposition =
 				new ContentDispositionHeaderValue("form-data")
 				{
-					Name = "\"" + parametrName + "\"",
+					Name = "\"" + parameterName + "\"",
 					FileName = "\"" + fileName + "\""
 				};
 			fileContent.Headers.ContentType = new MediaTypeHeaderValue(contentType);
@@ -842,9 +841,8 @@ namespace MobileDriver.Services.Http
 			{
 				return new HttpResponseMessage(HttpStatusCode.RequestTimeout);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string x = ex.Message;
 				return new HttpResponseMessage(HttpStatusCode.RequestTimeout);
 			}
 		}
@@ -881,9 +879,8 @@ namespace MobileDriver.Services.Http
 			{
 				return new HttpResponseMessage(HttpStatusCode.RequestTimeout);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string x = ex.Message;
 				return new HttpResponseMessage(HttpStatusCode.RequestTimeout);
 			}
 		}
